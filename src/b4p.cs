@@ -49,8 +49,8 @@ namespace Dbasic {
 			new b4p(args);
 		}
 		void AddRuntimeEvent(string name, string eventName, string subName) {
-			if (htControls[name] is EnhancedControls.IEnhancedControl)
-				((EnhancedControls.IEnhancedControl)htControls[name]).AddRunTimeEvent(eventName, subName);
+			if (htControls[name] is IEnhancedControl)
+				((IEnhancedControl)htControls[name]).AddRunTimeEvent(eventName, subName);
 			else
 				CEnhancedObject.AddRunTimeEvent(htControls[name], name, eventName, subName);
 		}
@@ -159,11 +159,12 @@ namespace Dbasic {
 				tdRunning = System.Threading.Thread.CurrentThread;
 				b4pdir = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
 				cPPC = "true";
-				// CodeBase comes back as a URI-like path. The 6-character "file:\" prefix is
-				// stripped to leave a plain directory. cPPC is set to "false" only when that
-				// prefix is present and the OS is not Windows CE.
-				if (b4pdir.StartsWith("file:\\")) {
-					b4pdir = b4pdir.Remove(0, 6);
+				// CodeBase comes back as a URI-like path, "file:\" on Windows and "file:/" under
+				// Mono. The "file:" prefix (and a "\" after it) is stripped to leave a plain
+				// directory. cPPC is set to "false" only when that prefix is present and the OS is
+				// not Windows CE.
+				if (b4pdir.StartsWith("file:")) {
+					b4pdir = b4pdir.Remove(0, 5).TrimStart('\\');
 					if (Environment.OSVersion.Platform != PlatformID.WinCE)
 						cPPC = "false";
 				}
