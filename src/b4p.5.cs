@@ -196,6 +196,13 @@ __main_combobox14.Items.Add(var__main_seznam);
 var___main_e = var___main_e + 1;
 var___main_c = var___main_e.ToString(cul);
 }
+var__main_value6 = "0";
+var__main_value4 = "0";
+var__main_value7 = "0";
+var__main_value8a = "0";
+var__main_value10a = "0";
+var__main_value4a = "0";
+var__main_value6a = "0";
 ((del0)htSubs["_" + Other.FixRuntimeControlName("Pocet_Hodin1","main").ToLower(cul)]).Invoke();
 __main_label36.Text = var__main_value1;
 ((del0)htSubs["_" + Other.FixRuntimeControlName("Pocet_Hodin2","main").ToLower(cul)]).Invoke();
