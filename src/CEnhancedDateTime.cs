@@ -62,27 +62,27 @@ namespace Dbasic.EnhancedControls {
 			FormBorderStyle = FormBorderStyle.FixedToolWindow;
 			StartPosition = FormStartPosition.Manual;
 			ShowInTaskbar = false;
-			ClientSize = new Size(7 * 30, 40 + 6 * 20);
+			ClientSize = new Size(7 * 30, 48 + 6 * 24);
 			Button previous = new Button();
 			previous.Text = "<";
-			previous.Bounds = new Rectangle(0, 0, 30, 20);
+			previous.Bounds = new Rectangle(0, 0, 30, 24);
 			previous.Click += delegate { Fill(month.AddMonths(-1)); };
 			Button next = new Button();
 			next.Text = ">";
-			next.Bounds = new Rectangle(180, 0, 30, 20);
+			next.Bounds = new Rectangle(180, 0, 30, 24);
 			next.Click += delegate { Fill(month.AddMonths(1)); };
-			title.Bounds = new Rectangle(30, 0, 150, 20);
+			title.Bounds = new Rectangle(30, 0, 150, 24);
 			title.TextAlign = ContentAlignment.MiddleCenter;
 			Controls.AddRange(new Control[] { previous, title, next });
 			for (int i = 0; i < 7; i++) {
 				heads[i] = new Label();
-				heads[i].Bounds = new Rectangle(i * 30, 20, 30, 20);
+				heads[i].Bounds = new Rectangle(i * 30, 24, 30, 24);
 				heads[i].TextAlign = ContentAlignment.MiddleCenter;
 				Controls.Add(heads[i]);
 			}
 			for (int i = 0; i < 42; i++) {
 				Button day = days[i] = new Button();
-				day.Bounds = new Rectangle(i % 7 * 30, 40 + i / 7 * 20, 30, 20);
+				day.Bounds = new Rectangle(i % 7 * 30, 48 + i / 7 * 24, 30, 24);
 				day.Click += delegate {
 					box.Value = (DateTime)day.Tag;
 					DialogResult = DialogResult.OK;

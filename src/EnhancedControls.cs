@@ -98,12 +98,28 @@ namespace Dbasic.EnhancedControls {
 	public class CEnhancedButton : Button {
 		b4p b4p;
 		public string name;
+		bool painting;
 
 		public CEnhancedButton(b4p b4p) {
 			this.b4p = b4p;
 		}
 		public void AddEvents() {
 			b4p.CEnhancedObject.AddEvents(this, name);
+		}
+		public override string Text {
+			get { return painting ? "" : base.Text; }
+			set { base.Text = value; }
+		}
+		/// <summary>
+		/// Mono leaves out a caption that does not fit inside the button's margins, and the
+		/// layout's buttons are small: the face is painted without it and the caption over the
+		/// whole button.
+		/// </summary>
+		protected override void OnPaint(PaintEventArgs e) {
+			painting = true;
+			base.OnPaint(e);
+			painting = false;
+			TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
 		}
 	}
 
