@@ -68,7 +68,7 @@ namespace Dbasic {
 	public class CEnhancedObject {
 		b4p b4p;
 		/// <summary>
-		/// The name of each control whose events are joined to a sub.
+		/// Object names; CloseProgram empties it.
 		/// </summary>
 		public Hashtable htShemotAzamim = new Hashtable();
 		// The program's event names, and the control event each stands for.
@@ -93,7 +93,6 @@ namespace Dbasic {
 		/// del2 sub (a selection change) is given the selected index and the text.
 		/// </summary>
 		public void AddRunTimeEvent(object control, string name, string eventName, string subName) {
-			htShemotAzamim[control] = name;
 			Delegate sub = (Delegate)b4p.htSubs[subName];
 			EventHandler run = delegate {
 				if (sub is del2)
