@@ -38,6 +38,8 @@ namespace Dbasic.EnhancedControls {
 			column.MappingName = header;
 			column.HeaderText = header;
 			column.Width = width;
+			// Read-only by column, not the whole grid: under Mono a read-only grid stops following
+			// CurrentCell once rows are loaded into it.
 			column.ReadOnly = true;
 			style.GridColumnStyles.Add(column);
 		}
