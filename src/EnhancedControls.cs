@@ -20,8 +20,6 @@ namespace Dbasic.EnhancedControls {
 				AutoScaleDimensions = new SizeF(96F, 96F);
 				AutoScaleMode = AutoScaleMode.Dpi;
 			}
-			// Every control of the layout sits inside 240 x 270 pixels.
-			ClientSize = new Size(240, 270);
 			BackgroundImage = new Bitmap(Width, Height);
 			graphics = Graphics.FromImage(BackgroundImage);
 		}
@@ -51,7 +49,8 @@ namespace Dbasic.EnhancedControls {
 				Hide();
 		}
 		protected override void OnLoad(EventArgs e) {
-			// Again once the menu bar is in place, so that it goes above the layout, not over it.
+			// Every control of the layout sits inside 240 x 270 pixels; set once the menu bar is in
+			// place, so that it goes above the layout, not over it.
 			ClientSize = new Size(240, 270);
 			base.OnLoad(e);
 		}
