@@ -8,8 +8,9 @@ using System.Windows.Forms;
 
 namespace Dbasic.EnhancedControls {
 	/// <summary>
-	/// A grid over dataTable. Rows are changed through the program's forms, not typed into the grid.
-	/// Rows are counted as the grid shows them, through dataTable.DefaultView.
+	/// A grid over dataTable. Rows are changed through the program's forms, not typed into the grid,
+	/// so it shows no new-row line. Rows are counted as the grid shows them, through
+	/// dataTable.DefaultView.
 	/// </summary>
 	public class CEnhancedTable : DataGrid {
 		b4p b4p;
@@ -23,6 +24,12 @@ namespace Dbasic.EnhancedControls {
 			style.MappingName = name;
 			TableStyles.Add(style);
 			CaptionVisible = false;
+			// No new-row line. Without one, Mono's grid lags a step behind the view when rows are added
+			// or the last row is deleted, and then ignores every later CurrentCell. So the view allows
+			// new rows while LoadCSV adds rows, and from a delete that leaves rows until the reload that
+			// follows every delete.
+			dataTable.DefaultView.AllowNew = false;
+			dataTable.RowDeleting += delegate { dataTable.DefaultView.AllowNew = dataTable.DefaultView.Count > 1; };
 			DataSource = dataTable;
 		}
 		public void AddEvents() {
@@ -55,8 +62,10 @@ namespace Dbasic.EnhancedControls {
 		/// false for both flags: the file has no header line.
 		/// </summary>
 		public void LoadCSV(string file, char separator, bool header, bool unused) {
+			dataTable.DefaultView.AllowNew = true;
 			foreach (string line in File.ReadAllLines(Path.Combine(b4p.b4pdir, file), Encoding.UTF8))
 				dataTable.Rows.Add(line.Split(separator));
+			dataTable.DefaultView.AllowNew = false;
 		}
 		/// <summary>
 		/// Writes the rows back in the form LoadCSV reads, in UTF-8 as the program writes its files.

@@ -183,6 +183,10 @@ public class JobTests {
 	public void Edit() {
 		ProgramRun.Month(Day1, Day2);
 		ProgramRun.Run(r => {
+			r.SelectRow(2);
+			r.Click("menu24");
+			r.Click("menu10");
+			Assert.Equal(new[] { Day1, Day2 }, ProgramRun.Read("Leden 2026.csv"));
 			r.SelectRow(1);
 			r.Click("menu24");
 			Assert.Equal("Oprava", r.Text("textbox1"));
@@ -202,13 +206,20 @@ public class JobTests {
 
 	[Fact]
 	public void Delete() {
-		ProgramRun.Month(Day1, Day2);
+		ProgramRun.Month(Day1, Day2, Day1);
 		ProgramRun.Run(r => {
-			r.SelectRow(0);
+			r.SelectRow(2);
 			r.Click("menu39");
-			Assert.Equal(new[] { Day2 }, ProgramRun.Read("Leden 2026.csv"));
-			Assert.Equal(new[] { Day2 }, r.Rows("table2"));
-			Assert.Equal("9 h  0 m", r.Text("label36"));
+			Assert.Equal(new[] { Day1, Day2 }, ProgramRun.Read("Leden 2026.csv"));
+			r.SelectRow(1);
+			r.Click("menu39");
+			Assert.Equal(new[] { Day1 }, ProgramRun.Read("Leden 2026.csv"));
+			Assert.Equal(new[] { Day1 }, r.Rows("table2"));
+			Assert.Equal("8 h  0 m", r.Text("label36"));
+			r.Click("menu39");
+			r.SelectRow(0);
+			Assert.Empty(ProgramRun.Read("Leden 2026.csv"));
+			Assert.Empty(r.Rows("table2"));
 			Assert.Empty(r.Boxes);
 		});
 	}

@@ -152,7 +152,17 @@ class ProgramRun {
 		return Get<CEnhancedTable>(table).dataTable.DefaultView.Cast<System.Data.DataRowView>()
 			.Select(r => string.Join(";", r.Row.ItemArray)).ToArray();
 	}
+	System.Drawing.Rectangle first;
+	/// <summary>
+	/// Clicks the month table where its line of this number is drawn, counted from the first record
+	/// of the first call.
+	/// </summary>
 	public void SelectRow(int row) {
-		Get<DataGrid>("table2").CurrentCell = new DataGridCell(row, 0);
+		DataGrid grid = Get<DataGrid>("table2");
+		if (first.IsEmpty)
+			first = grid.GetCellBounds(0, 0);
+		MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, first.X + 5, first.Y + first.Height * row + first.Height / 2, 0);
+		foreach (string method in new[] { "OnMouseDown", "OnMouseUp" })
+			typeof(DataGrid).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { click });
 	}
 }
