@@ -44,6 +44,8 @@ var__main_cas1 = this.Other.DateTimeParse(__main_button41.Text, timeFormat).ToSt
 var__main_cas2 = this.Other.DateTimeParse(__main_button69.Text, timeFormat).ToString(cul);
 if (ParseNumber(var__main_cas2) < ParseNumber(var__main_cas1)) {
 MessageBox.Show("Chyba v zadání času", "", MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
+// The labels keep the totals of the last valid times.
+return "";
 }
 else {
 var__main_celkhod = new DateTime((long)(ParseNumber(var__main_cas2) - ParseNumber(var__main_cas1))).ToString(timeFormat, cul);

@@ -339,9 +339,13 @@ public class JobTests {
 		ProgramRun.Month();
 		ProgramRun.Run(r => {
 			r.Click("menu9");
+			r.Times("08", "00", "16", "30");
+			r.Click("button103");
+			Assert.Equal("07:30", r.Text("label17"));
 			r.Times("10", "00", "08", "00");
 			Assert.Equal(new[] { "Chyba v zadání času" }, r.Boxes);
-			Assert.Equal("00:00", r.Text("label17"));
+			Assert.Equal("07:30", r.Text("label17"));
+			Assert.Equal("-00:30", r.Text("label18"));
 		});
 	}
 
