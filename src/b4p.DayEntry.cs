@@ -16,7 +16,7 @@ private string __main_click_click()
 {
 // Nacte_Hodin loads the daily quota into var__main_nastavenia before it is used below.
 try {
-((del0)htSubs[(object)("_" + Dbasic.Other.FixRuntimeControlName("Nacte_Hodin", "main").ToLower(cul))])();
+((del0)htSubs["_" + Dbasic.Other.FixRuntimeControlName("Nacte_Hodin", "main").ToLower(cul)])();
 // HH gives a 24-hour clock. After the replacements the format is still "HH:mm".
 timeFormat = "HH:mm".Replace("M","m").Replace("S","s").Replace("T", "t");
 // Only the night flag changes how the span is measured. The day branch below expects the end time
@@ -126,9 +126,9 @@ try {
 //'zaznam
 __main_form2.show();
 __main_calendar1.Focus();
-((del0)htSubs[(object)("_" + Dbasic.Other.FixRuntimeControlName("Vynulovani_Hodnot", "main").ToLower(cul))])();
-((del0)htSubs[(object)("_" + Dbasic.Other.FixRuntimeControlName("Nacte_Nazev", "main").ToLower(cul))])();
-((del0)htSubs[(object)("_" + Dbasic.Other.FixRuntimeControlName("Nacte_Popis", "main").ToLower(cul))])();
+((del0)htSubs["_" + Dbasic.Other.FixRuntimeControlName("Vynulovani_Hodnot", "main").ToLower(cul)])();
+((del0)htSubs["_" + Dbasic.Other.FixRuntimeControlName("Nacte_Nazev", "main").ToLower(cul)])();
+((del0)htSubs["_" + Dbasic.Other.FixRuntimeControlName("Nacte_Popis", "main").ToLower(cul)])();
 __main_textbox3.Text = var__main_tnazev;
 __main_textbox1.Text = var__main_tpopis;
 // For an ordinary day the off-day flag is cleared and hidden, so overtime is measured against the
@@ -150,7 +150,7 @@ __main_label6.Visible = bool.Parse(("true").ToLower(cul));
 __main_label7.Visible = bool.Parse(("true").ToLower(cul));
 __main_label8.Visible = bool.Parse(("true").ToLower(cul));
 __main_label53.Visible = bool.Parse(("true").ToLower(cul));
-((del0)htSubs[(object)("_" + Dbasic.Other.FixRuntimeControlName("Click_Click", "main").ToLower(cul))])();
+((del0)htSubs["_" + Dbasic.Other.FixRuntimeControlName("Click_Click", "main").ToLower(cul)])();
 return "";
 }
 catch (Exception exception7)
@@ -166,7 +166,7 @@ try {
 //' svatek
 __main_form2.show();
 __main_calendar1.Focus();
-((del0)htSubs[(object)("_" + Dbasic.Other.FixRuntimeControlName("Vynulovani_Hodnot", "main").ToLower(cul))])();
+((del0)htSubs["_" + Dbasic.Other.FixRuntimeControlName("Vynulovani_Hodnot", "main").ToLower(cul)])();
 __main_textbox3.Text = "Svátek";
 __main_textbox1.Text = "Svátek";
 __main_checkbox4.Checked = bool.Parse(("true").ToLower(cul));
@@ -186,7 +186,7 @@ __main_label6.Visible = bool.Parse(("true").ToLower(cul));
 __main_label7.Visible = bool.Parse(("true").ToLower(cul));
 __main_label8.Visible = bool.Parse(("true").ToLower(cul));
 __main_label53.Visible = bool.Parse(("true").ToLower(cul));
-((del0)htSubs[(object)("_" + Dbasic.Other.FixRuntimeControlName("Click_Click", "main").ToLower(cul))])();
+((del0)htSubs["_" + Dbasic.Other.FixRuntimeControlName("Click_Click", "main").ToLower(cul)])();
 return "";
 }
 catch (Exception exception8)
@@ -202,7 +202,7 @@ try {
 //' dovolena
 __main_form2.show();
 __main_calendar1.Focus();
-((del0)htSubs[(object)("_" + Dbasic.Other.FixRuntimeControlName("Vynulovani_Hodnot", "main").ToLower(cul))])();
+((del0)htSubs["_" + Dbasic.Other.FixRuntimeControlName("Vynulovani_Hodnot", "main").ToLower(cul)])();
 __main_textbox3.Text = "Dovolená";
 __main_textbox1.Text = "Dovolená";
 __main_checkbox4.Checked = bool.Parse(("true").ToLower(cul));
@@ -222,12 +222,12 @@ __main_label6.Visible = bool.Parse(("false").ToLower(cul));
 __main_label7.Visible = bool.Parse(("false").ToLower(cul));
 __main_label8.Visible = bool.Parse(("false").ToLower(cul));
 __main_label53.Visible = bool.Parse(("false").ToLower(cul));
-((del0)htSubs[(object)("_" + Dbasic.Other.FixRuntimeControlName("Click_Click", "main").ToLower(cul))])();
-((del0)htSubs[(object)("_" + Dbasic.Other.FixRuntimeControlName("Nacte_Hodin", "main").ToLower(cul))])();
-((del0)htSubs[(object)("_" + Dbasic.Other.FixRuntimeControlName("Nazev_Souboru", "main").ToLower(cul))])();
-((del0)htSubs[(object)("_" + Dbasic.Other.FixRuntimeControlName("Nacte_Dov", "main").ToLower(cul))])();
-((del0)htSubs[(object)("_" + Dbasic.Other.FixRuntimeControlName("Nacte_Nazev", "main").ToLower(cul))])();
-((del0)htSubs[(object)("_" + Dbasic.Other.FixRuntimeControlName("Nacte_Popis", "main").ToLower(cul))])();
+((del0)htSubs["_" + Dbasic.Other.FixRuntimeControlName("Click_Click", "main").ToLower(cul)])();
+((del0)htSubs["_" + Dbasic.Other.FixRuntimeControlName("Nacte_Hodin", "main").ToLower(cul)])();
+((del0)htSubs["_" + Dbasic.Other.FixRuntimeControlName("Nazev_Souboru", "main").ToLower(cul)])();
+((del0)htSubs["_" + Dbasic.Other.FixRuntimeControlName("Nacte_Dov", "main").ToLower(cul)])();
+((del0)htSubs["_" + Dbasic.Other.FixRuntimeControlName("Nacte_Nazev", "main").ToLower(cul)])();
+((del0)htSubs["_" + Dbasic.Other.FixRuntimeControlName("Nacte_Popis", "main").ToLower(cul)])();
 
 // Taking a vacation day lowers the remaining count by one and rewrites Set.ini right away. The
 // Nacte_* calls above reload every value first, so the other lines are not written back stale.
@@ -263,7 +263,7 @@ try {
 //'vikend
 __main_form2.show();
 __main_calendar1.Focus();
-((del0)htSubs[(object)("_" + Dbasic.Other.FixRuntimeControlName("Vynulovani_Hodnot", "main").ToLower(cul))])();
+((del0)htSubs["_" + Dbasic.Other.FixRuntimeControlName("Vynulovani_Hodnot", "main").ToLower(cul)])();
 __main_textbox3.Text = "Víkend";
 __main_textbox1.Text = "Víkend";
 
@@ -284,7 +284,7 @@ __main_label6.Visible = bool.Parse(("true").ToLower(cul));
 __main_label7.Visible = bool.Parse(("true").ToLower(cul));
 __main_label8.Visible = bool.Parse(("true").ToLower(cul));
 __main_label53.Visible = bool.Parse(("true").ToLower(cul));
-((del0)htSubs[(object)("_" + Dbasic.Other.FixRuntimeControlName("Click_Click", "main").ToLower(cul))])();
+((del0)htSubs["_" + Dbasic.Other.FixRuntimeControlName("Click_Click", "main").ToLower(cul)])();
 return "";
 }
 catch (Exception exception10)
@@ -300,7 +300,7 @@ try {
 //'nahradni volno
 __main_form2.show();
 __main_calendar1.Focus();
-((del0)htSubs[(object)("_" + Dbasic.Other.FixRuntimeControlName("Vynulovani_Hodnot", "main").ToLower(cul))])();
+((del0)htSubs["_" + Dbasic.Other.FixRuntimeControlName("Vynulovani_Hodnot", "main").ToLower(cul)])();
 __main_textbox3.Text = "NV";
 __main_textbox1.Text = "Náhradní volno";
 
@@ -322,7 +322,7 @@ __main_label8.Visible = bool.Parse(("false").ToLower(cul));
 __main_label53.Visible = bool.Parse(("false").ToLower(cul));
 __main_calendar1.Enabled = bool.Parse(("true").ToLower(cul));
 
-((del0)htSubs[(object)("_" + Dbasic.Other.FixRuntimeControlName("Nacte_Hodin", "main").ToLower(cul))])();
+((del0)htSubs["_" + Dbasic.Other.FixRuntimeControlName("Nacte_Hodin", "main").ToLower(cul)])();
 // A day off is recorded as 00:00 worked and minus the full daily quota as overtime. For example, a
 // quota of 08:00 gives "-08:00".
 var__main_nvhod = "00:00";
@@ -346,15 +346,15 @@ private string __main_menu8_click()
 try {
 __main_form5.show();
 __main_label68.Focus();
-((del0)htSubs[(object)("_" + Dbasic.Other.FixRuntimeControlName("Nazev_Souboru", "main").ToLower(cul))])();
-((del0)htSubs[(object)("_" + Dbasic.Other.FixRuntimeControlName("Nacte_Hodin", "main").ToLower(cul))])();
-((del0)htSubs[(object)("_" + Dbasic.Other.FixRuntimeControlName("Nacte_Dov", "main").ToLower(cul))])();
-((del0)htSubs[(object)("_" + Dbasic.Other.FixRuntimeControlName("Nacte_Nazev", "main").ToLower(cul))])();
-((del0)htSubs[(object)("_" + Dbasic.Other.FixRuntimeControlName("Nacte_Popis", "main").ToLower(cul))])();
+((del0)htSubs["_" + Dbasic.Other.FixRuntimeControlName("Nazev_Souboru", "main").ToLower(cul)])();
+((del0)htSubs["_" + Dbasic.Other.FixRuntimeControlName("Nacte_Hodin", "main").ToLower(cul)])();
+((del0)htSubs["_" + Dbasic.Other.FixRuntimeControlName("Nacte_Dov", "main").ToLower(cul)])();
+((del0)htSubs["_" + Dbasic.Other.FixRuntimeControlName("Nacte_Nazev", "main").ToLower(cul)])();
+((del0)htSubs["_" + Dbasic.Other.FixRuntimeControlName("Nacte_Popis", "main").ToLower(cul)])();
 __main_label68.Text = var__main_nastavenia;
 // The vacation count is read as a number and truncated to a whole number of days for the numeric
 // control.
-__main_num10.Value = (decimal)(int)ParseNumber(var__main_dovolena);
+__main_num10.Value = (int)ParseNumber(var__main_dovolena);
 __main_textbox11.Text = var__main_tnazev;
 __main_textbox12.Text = var__main_tpopis;
 return "";
@@ -440,7 +440,7 @@ __main_table2.SetCell("Přesčas", (int)ParseNumber(var__main_vyber), var__main_
 __main_table2.SetCell("Diety", (int)ParseNumber(var__main_vyber), var__main_diety);
 __main_table2.SetCell("Noční", (int)ParseNumber(var__main_vyber), var__main_priznak2);
 __main_table2.SetCell("A", (int)ParseNumber(var__main_vyber), var__main_priznak);
-((del0)htSubs[(object)("_" + Dbasic.Other.FixRuntimeControlName("Nazev_Souboru", "main").ToLower(cul))])();
+((del0)htSubs["_" + Dbasic.Other.FixRuntimeControlName("Nazev_Souboru", "main").ToLower(cul)])();
 __main_table2.SaveCSV(var__main_soubor, ";"[0], bool.Parse(("false").ToLower(cul)));
 // Clearing the flag makes the next save append again instead of overwriting the selected row.
 var__main_volba = "";
@@ -457,8 +457,8 @@ htStreams.Remove("_main_c2");
 System.GC.Collect();
 }
 }
-((del0)htSubs[(object)("_" + Dbasic.Other.FixRuntimeControlName("Nazev_Souboru", "main").ToLower(cul))])();
-((del0)htSubs[(object)("_" + Dbasic.Other.FixRuntimeControlName("Data_Tabulka", "main").ToLower(cul))])();
+((del0)htSubs["_" + Dbasic.Other.FixRuntimeControlName("Nazev_Souboru", "main").ToLower(cul)])();
+((del0)htSubs["_" + Dbasic.Other.FixRuntimeControlName("Data_Tabulka", "main").ToLower(cul)])();
 __main_form1.show();
 // These totals are reset to "0" before Pocet_Hodin1 and Pocet_Hodin2 rebuild them from the
 // reloaded table. Without the reset, sums would build up across saves.
@@ -469,9 +469,9 @@ var__main_value8a = "0";
 var__main_value10a = "0";
 var__main_value4a = "0";
 var__main_value6a = "0";
-((del0)htSubs[(object)("_" + Dbasic.Other.FixRuntimeControlName("Pocet_Hodin1", "main").ToLower(cul))])();
+((del0)htSubs["_" + Dbasic.Other.FixRuntimeControlName("Pocet_Hodin1", "main").ToLower(cul)])();
 __main_label36.Text = var__main_value1;
-((del0)htSubs[(object)("_" + Dbasic.Other.FixRuntimeControlName("Pocet_Hodin2", "main").ToLower(cul))])();
+((del0)htSubs["_" + Dbasic.Other.FixRuntimeControlName("Pocet_Hodin2", "main").ToLower(cul)])();
 __main_label37.Text = var__main_value2;
 // form2 is closed only after both summary labels are refreshed.
 __main_form2.close();

@@ -101,7 +101,7 @@ namespace Dbasic
 				// Parsing happens after the fields are filled, so a bad date leaves the text
 				// fields loaded but the calendar unchanged, and the error is reported by the
 				// catch.
-				__main_calendar1.Value = new DateTime((long) Other.DateTimeParse(var__main_kalendar, dateFormat));
+				__main_calendar1.Value = new DateTime(Other.DateTimeParse(var__main_kalendar, dateFormat));
 				// This marker is set before __main_click_click() runs, so that handler can tell it
 				// was reached from loading a row rather than from a new entry.
 				var__main_volba = "volba";

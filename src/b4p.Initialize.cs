@@ -181,7 +181,7 @@ namespace Dbasic
 			__main_combobox14.Font = new Font(__main_combobox14.Font.Name,9,__main_combobox14.Font.Style);
 			// The control is added to the form's collection before its events are attached. This
 			// order is kept for every control on the main form.
-			__main_form1.Controls.Add((Control)__main_combobox14);
+			__main_form1.Controls.Add(__main_combobox14);
 			htControls.Add("__main_combobox14",__main_combobox14);
 			__main_combobox14.AddEvents();
 			// Value labels at the same heights as the "Celkem:" and "Přesčas:" captions, placed to
@@ -199,7 +199,7 @@ namespace Dbasic
 			__main_label37.Visible = true;
 			__main_label37.Transparent = false;
 			__main_label37.Font = new Font(__main_label37.Font.Name,9,__main_label37.Font.Style);
-			__main_form1.Controls.Add((Control)__main_label37);
+			__main_form1.Controls.Add(__main_label37);
 			htControls.Add("__main_label37",__main_label37);
 			__main_label36 = new CEnhancedLabel(this);
 			__main_label36.name = "__main_label36";
@@ -214,7 +214,7 @@ namespace Dbasic
 			__main_label36.Visible = true;
 			__main_label36.Transparent = false;
 			__main_label36.Font = new Font(__main_label36.Font.Name,9,__main_label36.Font.Style);
-			__main_form1.Controls.Add((Control)__main_label36);
+			__main_form1.Controls.Add(__main_label36);
 			htControls.Add("__main_label36",__main_label36);
 			__main_label2 = new CEnhancedLabel(this);
 			__main_label2.name = "__main_label2";
@@ -229,7 +229,7 @@ namespace Dbasic
 			__main_label2.Visible = true;
 			__main_label2.Transparent = false;
 			__main_label2.Font = new Font(__main_label2.Font.Name,9,__main_label2.Font.Style);
-			__main_form1.Controls.Add((Control)__main_label2);
+			__main_form1.Controls.Add(__main_label2);
 			htControls.Add("__main_label2",__main_label2);
 			__main_label1 = new CEnhancedLabel(this);
 			__main_label1.name = "__main_label1";
@@ -244,7 +244,7 @@ namespace Dbasic
 			__main_label1.Visible = true;
 			__main_label1.Transparent = false;
 			__main_label1.Font = new Font(__main_label1.Font.Name,9,__main_label1.Font.Style);
-			__main_form1.Controls.Add((Control)__main_label1);
+			__main_form1.Controls.Add(__main_label1);
 			htControls.Add("__main_label1",__main_label1);
 			// The table is named twice: in the constructor and again through name. Both must carry
 			// the same string that is used as its htControls key.
@@ -263,7 +263,7 @@ namespace Dbasic
 			// Unlike the combo boxes, the table attaches its events before it is added to the
 			// form.
 			__main_table2.AddEvents();
-			__main_form1.Controls.Add((Control)__main_table2);
+			__main_form1.Controls.Add(__main_table2);
 			htControls.Add("__main_table2",__main_table2);
 			// Top-level menu on the main form. The items that follow attach to it by its name, so
 			// it must be registered first.
@@ -424,7 +424,7 @@ namespace Dbasic
 			__main_label66.Visible = true;
 			__main_label66.Transparent = false;
 			__main_label66.Font = new Font(__main_label66.Font.Name,9,__main_label66.Font.Style);
-			__main_form9.Controls.Add((Control)__main_label66);
+			__main_form9.Controls.Add(__main_label66);
 			htControls.Add("__main_label66",__main_label66);
 			// Named both in the constructor and through name. The two must match the htControls
 			// key.
@@ -441,7 +441,7 @@ namespace Dbasic
 			__main_table4.Visible = true;
 			__main_table4.Font = new Font(__main_table4.Font.Name,9,__main_table4.Font.Style);
 			__main_table4.AddEvents();
-			__main_form9.Controls.Add((Control)__main_table4);
+			__main_form9.Controls.Add(__main_table4);
 			htControls.Add("__main_table4",__main_table4);
 			// Add button to the right of the year selector, on the same row.
 			__main_button102 = new CEnhancedButton(this);
@@ -457,7 +457,7 @@ namespace Dbasic
 			__main_button102.Visible = true;
 			__main_button102.Font = new Font(__main_button102.Font.Name,9,__main_button102.Font.Style);
 			__main_button102.AddEvents();
-			__main_form9.Controls.Add((Control)__main_button102);
+			__main_form9.Controls.Add(__main_button102);
 			htControls.Add("__main_button102",__main_button102);
 			// Year choices are a fixed list. A year outside this range cannot be picked from the
 			// list until an item is added here.
@@ -481,7 +481,7 @@ namespace Dbasic
 			__main_combobox10.Items.Add("2013");
 			__main_combobox10.Items.Add("2014");
 			__main_combobox10.Items.Add("2015");
-			__main_form9.Controls.Add((Control)__main_combobox10);
+			__main_form9.Controls.Add(__main_combobox10);
 			htControls.Add("__main_combobox10",__main_combobox10);
 			__main_combobox10.AddEvents();
 			__main_label65 = new CEnhancedLabel(this);
@@ -497,7 +497,7 @@ namespace Dbasic
 			__main_label65.Visible = true;
 			__main_label65.Transparent = false;
 			__main_label65.Font = new Font(__main_label65.Font.Name,9,__main_label65.Font.Style);
-			__main_form9.Controls.Add((Control)__main_label65);
+			__main_form9.Controls.Add(__main_label65);
 			htControls.Add("__main_label65",__main_label65);
 			__main_label64 = new CEnhancedLabel(this);
 			__main_label64.name = "__main_label64";
@@ -512,7 +512,7 @@ namespace Dbasic
 			__main_label64.Visible = true;
 			__main_label64.Transparent = false;
 			__main_label64.Font = new Font(__main_label64.Font.Name,9,__main_label64.Font.Style);
-			__main_form9.Controls.Add((Control)__main_label64);
+			__main_form9.Controls.Add(__main_label64);
 			htControls.Add("__main_label64",__main_label64);
 			// Month names are added in calendar order, so an item's index plus one gives the month
 			// number. Each name carries a trailing space, so any code comparing the text must
@@ -541,7 +541,7 @@ namespace Dbasic
 			__main_combobox9.Items.Add("Říjen ");
 			__main_combobox9.Items.Add("Listopad ");
 			__main_combobox9.Items.Add("Prosinec ");
-			__main_form9.Controls.Add((Control)__main_combobox9);
+			__main_form9.Controls.Add(__main_combobox9);
 			htControls.Add("__main_combobox9",__main_combobox9);
 			__main_combobox9.AddEvents();
 			// OK and Storno are attached directly to the form, which makes them that form's menu
@@ -586,7 +586,7 @@ namespace Dbasic
 			__main_button110.Visible = true;
 			__main_button110.Font = new Font(__main_button110.Font.Name,9,__main_button110.Font.Style);
 			__main_button110.AddEvents();
-			__main_form5.Controls.Add((Control)__main_button110);
+			__main_form5.Controls.Add(__main_button110);
 			htControls.Add("__main_button110",__main_button110);
 			__main_button109 = new CEnhancedButton(this);
 			__main_button109.name = "__main_button109";
@@ -601,7 +601,7 @@ namespace Dbasic
 			__main_button109.Visible = true;
 			__main_button109.Font = new Font(__main_button109.Font.Name,9,__main_button109.Font.Style);
 			__main_button109.AddEvents();
-			__main_form5.Controls.Add((Control)__main_button109);
+			__main_form5.Controls.Add(__main_button109);
 			htControls.Add("__main_button109",__main_button109);
 			__main_button108 = new CEnhancedButton(this);
 			__main_button108.name = "__main_button108";
@@ -616,7 +616,7 @@ namespace Dbasic
 			__main_button108.Visible = true;
 			__main_button108.Font = new Font(__main_button108.Font.Name,9,__main_button108.Font.Style);
 			__main_button108.AddEvents();
-			__main_form5.Controls.Add((Control)__main_button108);
+			__main_form5.Controls.Add(__main_button108);
 			htControls.Add("__main_button108",__main_button108);
 			__main_button107 = new CEnhancedButton(this);
 			__main_button107.name = "__main_button107";
@@ -631,7 +631,7 @@ namespace Dbasic
 			__main_button107.Visible = true;
 			__main_button107.Font = new Font(__main_button107.Font.Name,9,__main_button107.Font.Style);
 			__main_button107.AddEvents();
-			__main_form5.Controls.Add((Control)__main_button107);
+			__main_form5.Controls.Add(__main_button107);
 			htControls.Add("__main_button107",__main_button107);
 			// Starts at "00:00". The buttons above and below it update the value, so its text
 			// format must stay as the handlers expect.
@@ -648,7 +648,7 @@ namespace Dbasic
 			__main_label68.Visible = true;
 			__main_label68.Transparent = false;
 			__main_label68.Font = new Font(__main_label68.Font.Name,12,__main_label68.Font.Style);
-			__main_form5.Controls.Add((Control)__main_label68);
+			__main_form5.Controls.Add(__main_label68);
 			htControls.Add("__main_label68",__main_label68);
 			__main_label62 = new CEnhancedLabel(this);
 			__main_label62.name = "__main_label62";
@@ -663,7 +663,7 @@ namespace Dbasic
 			__main_label62.Visible = true;
 			__main_label62.Transparent = false;
 			__main_label62.Font = new Font(__main_label62.Font.Name,9,__main_label62.Font.Style);
-			__main_form5.Controls.Add((Control)__main_label62);
+			__main_form5.Controls.Add(__main_label62);
 			htControls.Add("__main_label62",__main_label62);
 			__main_label61 = new CEnhancedLabel(this);
 			__main_label61.name = "__main_label61";
@@ -678,7 +678,7 @@ namespace Dbasic
 			__main_label61.Visible = true;
 			__main_label61.Transparent = false;
 			__main_label61.Font = new Font(__main_label61.Font.Name,9,__main_label61.Font.Style);
-			__main_form5.Controls.Add((Control)__main_label61);
+			__main_form5.Controls.Add(__main_label61);
 			htControls.Add("__main_label61",__main_label61);
 			__main_textbox12 = new CEnhancedTextBox(this);
 			__main_textbox12.name = "__main_textbox12";
@@ -694,7 +694,7 @@ namespace Dbasic
 			__main_textbox12.Font = new Font(__main_textbox12.Font.Name,9,__main_textbox12.Font.Style);
 			__main_textbox12.multiline = false;
 			__main_textbox12.AddEvents();
-			__main_form5.Controls.Add((Control)__main_textbox12);
+			__main_form5.Controls.Add(__main_textbox12);
 			htControls.Add("__main_textbox12",__main_textbox12);
 			__main_textbox11 = new CEnhancedTextBox(this);
 			__main_textbox11.name = "__main_textbox11";
@@ -710,7 +710,7 @@ namespace Dbasic
 			__main_textbox11.Font = new Font(__main_textbox11.Font.Name,9,__main_textbox11.Font.Style);
 			__main_textbox11.multiline = false;
 			__main_textbox11.AddEvents();
-			__main_form5.Controls.Add((Control)__main_textbox11);
+			__main_form5.Controls.Add(__main_textbox11);
 			htControls.Add("__main_textbox11",__main_textbox11);
 			// The vacation count is bounded by Maximum = 100. Value 0 is the starting point, and
 			// values outside 0..100 are rejected by the up-down control.
@@ -725,7 +725,7 @@ namespace Dbasic
 			__main_num10.Enabled = true;
 			__main_num10.Visible = true;
 			__main_num10.AddEvents();
-			__main_form5.Controls.Add((Control)__main_num10);
+			__main_form5.Controls.Add(__main_num10);
 			htControls.Add("__main_num10",__main_num10);
 			__main_label55 = new CEnhancedLabel(this);
 			__main_label55.name = "__main_label55";
@@ -740,7 +740,7 @@ namespace Dbasic
 			__main_label55.Visible = true;
 			__main_label55.Transparent = false;
 			__main_label55.Font = new Font(__main_label55.Font.Name,9,__main_label55.Font.Style);
-			__main_form5.Controls.Add((Control)__main_label55);
+			__main_form5.Controls.Add(__main_label55);
 			htControls.Add("__main_label55",__main_label55);
 			__main_label42 = new CEnhancedLabel(this);
 			__main_label42.name = "__main_label42";
@@ -755,7 +755,7 @@ namespace Dbasic
 			__main_label42.Visible = true;
 			__main_label42.Transparent = false;
 			__main_label42.Font = new Font(__main_label42.Font.Name,9,__main_label42.Font.Style);
-			__main_form5.Controls.Add((Control)__main_label42);
+			__main_form5.Controls.Add(__main_label42);
 			htControls.Add("__main_label42",__main_label42);
 			__main_menu15 = new CEnhancedMenu(this);
 			__main_menu15.name = "__main_menu15";
@@ -797,7 +797,7 @@ namespace Dbasic
 			__main_button106.Visible = true;
 			__main_button106.Font = new Font(__main_button106.Font.Name,9,__main_button106.Font.Style);
 			__main_button106.AddEvents();
-			__main_form2.Controls.Add((Control)__main_button106);
+			__main_form2.Controls.Add(__main_button106);
 			htControls.Add("__main_button106",__main_button106);
 			__main_button105 = new CEnhancedButton(this);
 			__main_button105.name = "__main_button105";
@@ -812,7 +812,7 @@ namespace Dbasic
 			__main_button105.Visible = true;
 			__main_button105.Font = new Font(__main_button105.Font.Name,9,__main_button105.Font.Style);
 			__main_button105.AddEvents();
-			__main_form2.Controls.Add((Control)__main_button105);
+			__main_form2.Controls.Add(__main_button105);
 			htControls.Add("__main_button105",__main_button105);
 			__main_button104 = new CEnhancedButton(this);
 			__main_button104.name = "__main_button104";
@@ -827,7 +827,7 @@ namespace Dbasic
 			__main_button104.Visible = true;
 			__main_button104.Font = new Font(__main_button104.Font.Name,9,__main_button104.Font.Style);
 			__main_button104.AddEvents();
-			__main_form2.Controls.Add((Control)__main_button104);
+			__main_form2.Controls.Add(__main_button104);
 			htControls.Add("__main_button104",__main_button104);
 			__main_button103 = new CEnhancedButton(this);
 			__main_button103.name = "__main_button103";
@@ -842,7 +842,7 @@ namespace Dbasic
 			__main_button103.Visible = true;
 			__main_button103.Font = new Font(__main_button103.Font.Name,9,__main_button103.Font.Style);
 			__main_button103.AddEvents();
-			__main_form2.Controls.Add((Control)__main_button103);
+			__main_form2.Controls.Add(__main_button103);
 			htControls.Add("__main_button103",__main_button103);
 			// Break time display, starting at "00:00". It is changed only through the buttons
 			// around it.
@@ -859,7 +859,7 @@ namespace Dbasic
 			__main_label67.Visible = true;
 			__main_label67.Transparent = false;
 			__main_label67.Font = new Font(__main_label67.Font.Name,12,__main_label67.Font.Style);
-			__main_form2.Controls.Add((Control)__main_label67);
+			__main_form2.Controls.Add(__main_label67);
 			htControls.Add("__main_label67",__main_label67);
 			__main_button100 = new CEnhancedButton(this);
 			__main_button100.name = "__main_button100";
@@ -874,7 +874,7 @@ namespace Dbasic
 			__main_button100.Visible = true;
 			__main_button100.Font = new Font(__main_button100.Font.Name,9,__main_button100.Font.Style);
 			__main_button100.AddEvents();
-			__main_form2.Controls.Add((Control)__main_button100);
+			__main_form2.Controls.Add(__main_button100);
 			htControls.Add("__main_button100",__main_button100);
 			__main_label53 = new CEnhancedLabel(this);
 			__main_label53.name = "__main_label53";
@@ -889,7 +889,7 @@ namespace Dbasic
 			__main_label53.Visible = true;
 			__main_label53.Transparent = false;
 			__main_label53.Font = new Font(__main_label53.Font.Name,9,__main_label53.Font.Style);
-			__main_form2.Controls.Add((Control)__main_label53);
+			__main_form2.Controls.Add(__main_label53);
 			htControls.Add("__main_label53",__main_label53);
 			// The allowance choice offers only "ANO" and "NE". Any code reading its text compares
 			// against exactly these strings.
@@ -907,7 +907,7 @@ namespace Dbasic
 			__main_combobox13.Font = new Font(__main_combobox13.Font.Name,9,__main_combobox13.Font.Style);
 			__main_combobox13.Items.Add("ANO");
 			__main_combobox13.Items.Add("NE");
-			__main_form2.Controls.Add((Control)__main_combobox13);
+			__main_form2.Controls.Add(__main_combobox13);
 			htControls.Add("__main_combobox13",__main_combobox13);
 			__main_combobox13.AddEvents();
 			// The Od (row 85) and Do (row 115) buttons start with empty captions. Their text is
@@ -925,7 +925,7 @@ namespace Dbasic
 			__main_button69.Visible = true;
 			__main_button69.Font = new Font(__main_button69.Font.Name,9,__main_button69.Font.Style);
 			__main_button69.AddEvents();
-			__main_form2.Controls.Add((Control)__main_button69);
+			__main_form2.Controls.Add(__main_button69);
 			htControls.Add("__main_button69",__main_button69);
 			__main_button41 = new CEnhancedButton(this);
 			__main_button41.name = "__main_button41";
@@ -940,7 +940,7 @@ namespace Dbasic
 			__main_button41.Visible = true;
 			__main_button41.Font = new Font(__main_button41.Font.Name,9,__main_button41.Font.Style);
 			__main_button41.AddEvents();
-			__main_form2.Controls.Add((Control)__main_button41);
+			__main_form2.Controls.Add(__main_button41);
 			htControls.Add("__main_button41",__main_button41);
 			// Starts at today's date each time the program starts, not at the last date entered.
 			__main_calendar1 = new CEnhancedDateTime(this);
@@ -957,7 +957,7 @@ namespace Dbasic
 			__main_calendar1.Visible = true;
 			__main_calendar1.Font = new Font(__main_calendar1.Font.Name,9,__main_calendar1.Font.Style);
 			__main_calendar1.AddEvents();
-			__main_form2.Controls.Add((Control)__main_calendar1);
+			__main_form2.Controls.Add(__main_calendar1);
 			htControls.Add("__main_calendar1",__main_calendar1);
 			// Grey text colour, in contrast to the black used elsewhere. Its got-focus and
 			// lost-focus handlers are registered above, which fits placeholder-style text that is
@@ -976,7 +976,7 @@ namespace Dbasic
 			__main_textbox3.Font = new Font(__main_textbox3.Font.Name,9,__main_textbox3.Font.Style);
 			__main_textbox3.multiline = false;
 			__main_textbox3.AddEvents();
-			__main_form2.Controls.Add((Control)__main_textbox3);
+			__main_form2.Controls.Add(__main_textbox3);
 			htControls.Add("__main_textbox3",__main_textbox3);
 			__main_label41 = new CEnhancedLabel(this);
 			__main_label41.name = "__main_label41";
@@ -991,7 +991,7 @@ namespace Dbasic
 			__main_label41.Visible = true;
 			__main_label41.Transparent = false;
 			__main_label41.Font = new Font(__main_label41.Font.Name,9,__main_label41.Font.Style);
-			__main_form2.Controls.Add((Control)__main_label41);
+			__main_form2.Controls.Add(__main_label41);
 			htControls.Add("__main_label41",__main_label41);
 			__main_label40 = new CEnhancedLabel(this);
 			__main_label40.name = "__main_label40";
@@ -1006,7 +1006,7 @@ namespace Dbasic
 			__main_label40.Visible = true;
 			__main_label40.Transparent = false;
 			__main_label40.Font = new Font(__main_label40.Font.Name,9,__main_label40.Font.Style);
-			__main_form2.Controls.Add((Control)__main_label40);
+			__main_form2.Controls.Add(__main_label40);
 			htControls.Add("__main_label40",__main_label40);
 			// Checked by default. Its click handler is registered, so the starting state decides
 			// how the form behaves before the user touches it.
@@ -1024,7 +1024,7 @@ namespace Dbasic
 			__main_checkbox4.Checked = true;
 			__main_checkbox4.Font = new Font(__main_checkbox4.Font.Name,9,__main_checkbox4.Font.Style);
 			__main_checkbox4.AddEvents();
-			__main_form2.Controls.Add((Control)__main_checkbox4);
+			__main_form2.Controls.Add(__main_checkbox4);
 			htControls.Add("__main_checkbox4",__main_checkbox4);
 			__main_label18 = new CEnhancedLabel(this);
 			__main_label18.name = "__main_label18";
@@ -1039,7 +1039,7 @@ namespace Dbasic
 			__main_label18.Visible = true;
 			__main_label18.Transparent = false;
 			__main_label18.Font = new Font(__main_label18.Font.Name,9,__main_label18.Font.Style);
-			__main_form2.Controls.Add((Control)__main_label18);
+			__main_form2.Controls.Add(__main_label18);
 			htControls.Add("__main_label18",__main_label18);
 			__main_label17 = new CEnhancedLabel(this);
 			__main_label17.name = "__main_label17";
@@ -1054,7 +1054,7 @@ namespace Dbasic
 			__main_label17.Visible = true;
 			__main_label17.Transparent = false;
 			__main_label17.Font = new Font(__main_label17.Font.Name,9,__main_label17.Font.Style);
-			__main_form2.Controls.Add((Control)__main_label17);
+			__main_form2.Controls.Add(__main_label17);
 			htControls.Add("__main_label17",__main_label17);
 			__main_label15 = new CEnhancedLabel(this);
 			__main_label15.name = "__main_label15";
@@ -1069,7 +1069,7 @@ namespace Dbasic
 			__main_label15.Visible = true;
 			__main_label15.Transparent = false;
 			__main_label15.Font = new Font(__main_label15.Font.Name,9,__main_label15.Font.Style);
-			__main_form2.Controls.Add((Control)__main_label15);
+			__main_form2.Controls.Add(__main_label15);
 			htControls.Add("__main_label15",__main_label15);
 			__main_label14 = new CEnhancedLabel(this);
 			__main_label14.name = "__main_label14";
@@ -1084,7 +1084,7 @@ namespace Dbasic
 			__main_label14.Visible = true;
 			__main_label14.Transparent = false;
 			__main_label14.Font = new Font(__main_label14.Font.Name,9,__main_label14.Font.Style);
-			__main_form2.Controls.Add((Control)__main_label14);
+			__main_form2.Controls.Add(__main_label14);
 			htControls.Add("__main_label14",__main_label14);
 			__main_label8 = new CEnhancedLabel(this);
 			__main_label8.name = "__main_label8";
@@ -1099,7 +1099,7 @@ namespace Dbasic
 			__main_label8.Visible = true;
 			__main_label8.Transparent = false;
 			__main_label8.Font = new Font(__main_label8.Font.Name,9,__main_label8.Font.Style);
-			__main_form2.Controls.Add((Control)__main_label8);
+			__main_form2.Controls.Add(__main_label8);
 			htControls.Add("__main_label8",__main_label8);
 			__main_label7 = new CEnhancedLabel(this);
 			__main_label7.name = "__main_label7";
@@ -1114,7 +1114,7 @@ namespace Dbasic
 			__main_label7.Visible = true;
 			__main_label7.Transparent = false;
 			__main_label7.Font = new Font(__main_label7.Font.Name,9,__main_label7.Font.Style);
-			__main_form2.Controls.Add((Control)__main_label7);
+			__main_form2.Controls.Add(__main_label7);
 			htControls.Add("__main_label7",__main_label7);
 			__main_label6 = new CEnhancedLabel(this);
 			__main_label6.name = "__main_label6";
@@ -1129,7 +1129,7 @@ namespace Dbasic
 			__main_label6.Visible = true;
 			__main_label6.Transparent = false;
 			__main_label6.Font = new Font(__main_label6.Font.Name,9,__main_label6.Font.Style);
-			__main_form2.Controls.Add((Control)__main_label6);
+			__main_form2.Controls.Add(__main_label6);
 			htControls.Add("__main_label6",__main_label6);
 			// Also grey and paired with focus handlers, like textbox3.
 			__main_textbox1 = new CEnhancedTextBox(this);
@@ -1146,7 +1146,7 @@ namespace Dbasic
 			__main_textbox1.Font = new Font(__main_textbox1.Font.Name,9,__main_textbox1.Font.Style);
 			__main_textbox1.multiline = false;
 			__main_textbox1.AddEvents();
-			__main_form2.Controls.Add((Control)__main_textbox1);
+			__main_form2.Controls.Add(__main_textbox1);
 			htControls.Add("__main_textbox1",__main_textbox1);
 			__main_menu10 = new CEnhancedMenu(this);
 			__main_menu10.name = "__main_menu10";
@@ -1188,7 +1188,7 @@ namespace Dbasic
 			__main_button98.Visible = true;
 			__main_button98.Font = new Font(__main_button98.Font.Name,6,__main_button98.Font.Style);
 			__main_button98.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button98);
+			__main_form7.Controls.Add(__main_button98);
 			htControls.Add("__main_button98",__main_button98);
 			__main_button97 = new CEnhancedButton(this);
 			__main_button97.name = "__main_button97";
@@ -1203,7 +1203,7 @@ namespace Dbasic
 			__main_button97.Visible = true;
 			__main_button97.Font = new Font(__main_button97.Font.Name,6,__main_button97.Font.Style);
 			__main_button97.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button97);
+			__main_form7.Controls.Add(__main_button97);
 			htControls.Add("__main_button97",__main_button97);
 			__main_button96 = new CEnhancedButton(this);
 			__main_button96.name = "__main_button96";
@@ -1218,7 +1218,7 @@ namespace Dbasic
 			__main_button96.Visible = true;
 			__main_button96.Font = new Font(__main_button96.Font.Name,6,__main_button96.Font.Style);
 			__main_button96.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button96);
+			__main_form7.Controls.Add(__main_button96);
 			htControls.Add("__main_button96",__main_button96);
 			__main_button95 = new CEnhancedButton(this);
 			__main_button95.name = "__main_button95";
@@ -1233,7 +1233,7 @@ namespace Dbasic
 			__main_button95.Visible = true;
 			__main_button95.Font = new Font(__main_button95.Font.Name,6,__main_button95.Font.Style);
 			__main_button95.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button95);
+			__main_form7.Controls.Add(__main_button95);
 			htControls.Add("__main_button95",__main_button95);
 			// Small text boxes on either side of a ":" label show the chosen hour and minute for
 			// the lower block. textbox6/textbox7 do the same for the upper block.
@@ -1251,7 +1251,7 @@ namespace Dbasic
 			__main_textbox9.Font = new Font(__main_textbox9.Font.Name,7,__main_textbox9.Font.Style);
 			__main_textbox9.multiline = false;
 			__main_textbox9.AddEvents();
-			__main_form7.Controls.Add((Control)__main_textbox9);
+			__main_form7.Controls.Add(__main_textbox9);
 			htControls.Add("__main_textbox9",__main_textbox9);
 			__main_textbox8 = new CEnhancedTextBox(this);
 			__main_textbox8.name = "__main_textbox8";
@@ -1267,7 +1267,7 @@ namespace Dbasic
 			__main_textbox8.Font = new Font(__main_textbox8.Font.Name,7,__main_textbox8.Font.Style);
 			__main_textbox8.multiline = false;
 			__main_textbox8.AddEvents();
-			__main_form7.Controls.Add((Control)__main_textbox8);
+			__main_form7.Controls.Add(__main_textbox8);
 			htControls.Add("__main_textbox8",__main_textbox8);
 			__main_textbox7 = new CEnhancedTextBox(this);
 			__main_textbox7.name = "__main_textbox7";
@@ -1283,7 +1283,7 @@ namespace Dbasic
 			__main_textbox7.Font = new Font(__main_textbox7.Font.Name,7,__main_textbox7.Font.Style);
 			__main_textbox7.multiline = false;
 			__main_textbox7.AddEvents();
-			__main_form7.Controls.Add((Control)__main_textbox7);
+			__main_form7.Controls.Add(__main_textbox7);
 			htControls.Add("__main_textbox7",__main_textbox7);
 			__main_textbox6 = new CEnhancedTextBox(this);
 			__main_textbox6.name = "__main_textbox6";
@@ -1299,7 +1299,7 @@ namespace Dbasic
 			__main_textbox6.Font = new Font(__main_textbox6.Font.Name,7,__main_textbox6.Font.Style);
 			__main_textbox6.multiline = false;
 			__main_textbox6.AddEvents();
-			__main_form7.Controls.Add((Control)__main_textbox6);
+			__main_form7.Controls.Add(__main_textbox6);
 			htControls.Add("__main_textbox6",__main_textbox6);
 			__main_button94 = new CEnhancedButton(this);
 			__main_button94.name = "__main_button94";
@@ -1314,7 +1314,7 @@ namespace Dbasic
 			__main_button94.Visible = true;
 			__main_button94.Font = new Font(__main_button94.Font.Name,6,__main_button94.Font.Style);
 			__main_button94.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button94);
+			__main_form7.Controls.Add(__main_button94);
 			htControls.Add("__main_button94",__main_button94);
 			__main_button93 = new CEnhancedButton(this);
 			__main_button93.name = "__main_button93";
@@ -1329,7 +1329,7 @@ namespace Dbasic
 			__main_button93.Visible = true;
 			__main_button93.Font = new Font(__main_button93.Font.Name,6,__main_button93.Font.Style);
 			__main_button93.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button93);
+			__main_form7.Controls.Add(__main_button93);
 			htControls.Add("__main_button93",__main_button93);
 			__main_button92 = new CEnhancedButton(this);
 			__main_button92.name = "__main_button92";
@@ -1344,7 +1344,7 @@ namespace Dbasic
 			__main_button92.Visible = true;
 			__main_button92.Font = new Font(__main_button92.Font.Name,6,__main_button92.Font.Style);
 			__main_button92.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button92);
+			__main_form7.Controls.Add(__main_button92);
 			htControls.Add("__main_button92",__main_button92);
 			__main_button91 = new CEnhancedButton(this);
 			__main_button91.name = "__main_button91";
@@ -1359,7 +1359,7 @@ namespace Dbasic
 			__main_button91.Visible = true;
 			__main_button91.Font = new Font(__main_button91.Font.Name,6,__main_button91.Font.Style);
 			__main_button91.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button91);
+			__main_form7.Controls.Add(__main_button91);
 			htControls.Add("__main_button91",__main_button91);
 			__main_button90 = new CEnhancedButton(this);
 			__main_button90.name = "__main_button90";
@@ -1374,7 +1374,7 @@ namespace Dbasic
 			__main_button90.Visible = true;
 			__main_button90.Font = new Font(__main_button90.Font.Name,6,__main_button90.Font.Style);
 			__main_button90.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button90);
+			__main_form7.Controls.Add(__main_button90);
 			htControls.Add("__main_button90",__main_button90);
 			__main_button89 = new CEnhancedButton(this);
 			__main_button89.name = "__main_button89";
@@ -1389,7 +1389,7 @@ namespace Dbasic
 			__main_button89.Visible = true;
 			__main_button89.Font = new Font(__main_button89.Font.Name,6,__main_button89.Font.Style);
 			__main_button89.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button89);
+			__main_form7.Controls.Add(__main_button89);
 			htControls.Add("__main_button89",__main_button89);
 			__main_button88 = new CEnhancedButton(this);
 			__main_button88.name = "__main_button88";
@@ -1404,7 +1404,7 @@ namespace Dbasic
 			__main_button88.Visible = true;
 			__main_button88.Font = new Font(__main_button88.Font.Name,6,__main_button88.Font.Style);
 			__main_button88.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button88);
+			__main_form7.Controls.Add(__main_button88);
 			htControls.Add("__main_button88",__main_button88);
 			__main_button87 = new CEnhancedButton(this);
 			__main_button87.name = "__main_button87";
@@ -1419,7 +1419,7 @@ namespace Dbasic
 			__main_button87.Visible = true;
 			__main_button87.Font = new Font(__main_button87.Font.Name,6,__main_button87.Font.Style);
 			__main_button87.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button87);
+			__main_form7.Controls.Add(__main_button87);
 			htControls.Add("__main_button87",__main_button87);
 			__main_button86 = new CEnhancedButton(this);
 			__main_button86.name = "__main_button86";
@@ -1434,7 +1434,7 @@ namespace Dbasic
 			__main_button86.Visible = true;
 			__main_button86.Font = new Font(__main_button86.Font.Name,6,__main_button86.Font.Style);
 			__main_button86.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button86);
+			__main_form7.Controls.Add(__main_button86);
 			htControls.Add("__main_button86",__main_button86);
 			__main_button99 = new CEnhancedButton(this);
 			__main_button99.name = "__main_button99";
@@ -1449,7 +1449,7 @@ namespace Dbasic
 			__main_button99.Visible = true;
 			__main_button99.Font = new Font(__main_button99.Font.Name,6,__main_button99.Font.Style);
 			__main_button99.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button99);
+			__main_form7.Controls.Add(__main_button99);
 			htControls.Add("__main_button99",__main_button99);
 			__main_button82 = new CEnhancedButton(this);
 			__main_button82.name = "__main_button82";
@@ -1464,7 +1464,7 @@ namespace Dbasic
 			__main_button82.Visible = true;
 			__main_button82.Font = new Font(__main_button82.Font.Name,6,__main_button82.Font.Style);
 			__main_button82.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button82);
+			__main_form7.Controls.Add(__main_button82);
 			htControls.Add("__main_button82",__main_button82);
 			__main_button79 = new CEnhancedButton(this);
 			__main_button79.name = "__main_button79";
@@ -1479,7 +1479,7 @@ namespace Dbasic
 			__main_button79.Visible = true;
 			__main_button79.Font = new Font(__main_button79.Font.Name,6,__main_button79.Font.Style);
 			__main_button79.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button79);
+			__main_form7.Controls.Add(__main_button79);
 			htControls.Add("__main_button79",__main_button79);
 			__main_button78 = new CEnhancedButton(this);
 			__main_button78.name = "__main_button78";
@@ -1494,7 +1494,7 @@ namespace Dbasic
 			__main_button78.Visible = true;
 			__main_button78.Font = new Font(__main_button78.Font.Name,6,__main_button78.Font.Style);
 			__main_button78.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button78);
+			__main_form7.Controls.Add(__main_button78);
 			htControls.Add("__main_button78",__main_button78);
 			__main_button77 = new CEnhancedButton(this);
 			__main_button77.name = "__main_button77";
@@ -1509,7 +1509,7 @@ namespace Dbasic
 			__main_button77.Visible = true;
 			__main_button77.Font = new Font(__main_button77.Font.Name,6,__main_button77.Font.Style);
 			__main_button77.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button77);
+			__main_form7.Controls.Add(__main_button77);
 			htControls.Add("__main_button77",__main_button77);
 			__main_button76 = new CEnhancedButton(this);
 			__main_button76.name = "__main_button76";
@@ -1524,7 +1524,7 @@ namespace Dbasic
 			__main_button76.Visible = true;
 			__main_button76.Font = new Font(__main_button76.Font.Name,6,__main_button76.Font.Style);
 			__main_button76.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button76);
+			__main_form7.Controls.Add(__main_button76);
 			htControls.Add("__main_button76",__main_button76);
 			__main_button75 = new CEnhancedButton(this);
 			__main_button75.name = "__main_button75";
@@ -1539,7 +1539,7 @@ namespace Dbasic
 			__main_button75.Visible = true;
 			__main_button75.Font = new Font(__main_button75.Font.Name,6,__main_button75.Font.Style);
 			__main_button75.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button75);
+			__main_form7.Controls.Add(__main_button75);
 			htControls.Add("__main_button75",__main_button75);
 			__main_button74 = new CEnhancedButton(this);
 			__main_button74.name = "__main_button74";
@@ -1554,7 +1554,7 @@ namespace Dbasic
 			__main_button74.Visible = true;
 			__main_button74.Font = new Font(__main_button74.Font.Name,6,__main_button74.Font.Style);
 			__main_button74.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button74);
+			__main_form7.Controls.Add(__main_button74);
 			htControls.Add("__main_button74",__main_button74);
 			__main_button73 = new CEnhancedButton(this);
 			__main_button73.name = "__main_button73";
@@ -1569,7 +1569,7 @@ namespace Dbasic
 			__main_button73.Visible = true;
 			__main_button73.Font = new Font(__main_button73.Font.Name,6,__main_button73.Font.Style);
 			__main_button73.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button73);
+			__main_form7.Controls.Add(__main_button73);
 			htControls.Add("__main_button73",__main_button73);
 			__main_button72 = new CEnhancedButton(this);
 			__main_button72.name = "__main_button72";
@@ -1584,7 +1584,7 @@ namespace Dbasic
 			__main_button72.Visible = true;
 			__main_button72.Font = new Font(__main_button72.Font.Name,6,__main_button72.Font.Style);
 			__main_button72.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button72);
+			__main_form7.Controls.Add(__main_button72);
 			htControls.Add("__main_button72",__main_button72);
 			// "Noční" sits between the two blocks and starts unchecked.
 			__main_checkbox10 = new CEnhancedCheckBox(this);
@@ -1601,7 +1601,7 @@ namespace Dbasic
 			__main_checkbox10.Checked = false;
 			__main_checkbox10.Font = new Font(__main_checkbox10.Font.Name,9,__main_checkbox10.Font.Style);
 			__main_checkbox10.AddEvents();
-			__main_form7.Controls.Add((Control)__main_checkbox10);
+			__main_form7.Controls.Add(__main_checkbox10);
 			htControls.Add("__main_checkbox10",__main_checkbox10);
 			__main_label50 = new CEnhancedLabel(this);
 			__main_label50.name = "__main_label50";
@@ -1616,7 +1616,7 @@ namespace Dbasic
 			__main_label50.Visible = true;
 			__main_label50.Transparent = false;
 			__main_label50.Font = new Font(__main_label50.Font.Name,13,__main_label50.Font.Style);
-			__main_form7.Controls.Add((Control)__main_label50);
+			__main_form7.Controls.Add(__main_label50);
 			htControls.Add("__main_label50",__main_label50);
 			__main_label48 = new CEnhancedLabel(this);
 			__main_label48.name = "__main_label48";
@@ -1631,7 +1631,7 @@ namespace Dbasic
 			__main_label48.Visible = true;
 			__main_label48.Transparent = false;
 			__main_label48.Font = new Font(__main_label48.Font.Name,13,__main_label48.Font.Style);
-			__main_form7.Controls.Add((Control)__main_label48);
+			__main_form7.Controls.Add(__main_label48);
 			htControls.Add("__main_label48",__main_label48);
 			__main_label47 = new CEnhancedLabel(this);
 			__main_label47.name = "__main_label47";
@@ -1646,7 +1646,7 @@ namespace Dbasic
 			__main_label47.Visible = true;
 			__main_label47.Transparent = false;
 			__main_label47.Font = new Font(__main_label47.Font.Name,9,__main_label47.Font.Style);
-			__main_form7.Controls.Add((Control)__main_label47);
+			__main_form7.Controls.Add(__main_label47);
 			htControls.Add("__main_label47",__main_label47);
 			__main_label46 = new CEnhancedLabel(this);
 			__main_label46.name = "__main_label46";
@@ -1661,7 +1661,7 @@ namespace Dbasic
 			__main_label46.Visible = true;
 			__main_label46.Transparent = false;
 			__main_label46.Font = new Font(__main_label46.Font.Name,9,__main_label46.Font.Style);
-			__main_form7.Controls.Add((Control)__main_label46);
+			__main_form7.Controls.Add(__main_label46);
 			htControls.Add("__main_label46",__main_label46);
 			// Hour buttons use a different colour from the minute buttons, and are arranged five
 			// per row at Left 10, 40, 70, 100 and 130. For example, the row at 155 holds 00 to 04.
@@ -1678,7 +1678,7 @@ namespace Dbasic
 			__main_button68.Visible = true;
 			__main_button68.Font = new Font(__main_button68.Font.Name,7,__main_button68.Font.Style);
 			__main_button68.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button68);
+			__main_form7.Controls.Add(__main_button68);
 			htControls.Add("__main_button68",__main_button68);
 			__main_button67 = new CEnhancedButton(this);
 			__main_button67.name = "__main_button67";
@@ -1693,7 +1693,7 @@ namespace Dbasic
 			__main_button67.Visible = true;
 			__main_button67.Font = new Font(__main_button67.Font.Name,7,__main_button67.Font.Style);
 			__main_button67.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button67);
+			__main_form7.Controls.Add(__main_button67);
 			htControls.Add("__main_button67",__main_button67);
 			__main_button66 = new CEnhancedButton(this);
 			__main_button66.name = "__main_button66";
@@ -1708,7 +1708,7 @@ namespace Dbasic
 			__main_button66.Visible = true;
 			__main_button66.Font = new Font(__main_button66.Font.Name,7,__main_button66.Font.Style);
 			__main_button66.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button66);
+			__main_form7.Controls.Add(__main_button66);
 			htControls.Add("__main_button66",__main_button66);
 			__main_button65 = new CEnhancedButton(this);
 			__main_button65.name = "__main_button65";
@@ -1723,7 +1723,7 @@ namespace Dbasic
 			__main_button65.Visible = true;
 			__main_button65.Font = new Font(__main_button65.Font.Name,7,__main_button65.Font.Style);
 			__main_button65.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button65);
+			__main_form7.Controls.Add(__main_button65);
 			htControls.Add("__main_button65",__main_button65);
 			__main_button64 = new CEnhancedButton(this);
 			__main_button64.name = "__main_button64";
@@ -1738,7 +1738,7 @@ namespace Dbasic
 			__main_button64.Visible = true;
 			__main_button64.Font = new Font(__main_button64.Font.Name,7,__main_button64.Font.Style);
 			__main_button64.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button64);
+			__main_form7.Controls.Add(__main_button64);
 			htControls.Add("__main_button64",__main_button64);
 			__main_button63 = new CEnhancedButton(this);
 			__main_button63.name = "__main_button63";
@@ -1753,7 +1753,7 @@ namespace Dbasic
 			__main_button63.Visible = true;
 			__main_button63.Font = new Font(__main_button63.Font.Name,7,__main_button63.Font.Style);
 			__main_button63.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button63);
+			__main_form7.Controls.Add(__main_button63);
 			htControls.Add("__main_button63",__main_button63);
 			__main_button62 = new CEnhancedButton(this);
 			__main_button62.name = "__main_button62";
@@ -1768,7 +1768,7 @@ namespace Dbasic
 			__main_button62.Visible = true;
 			__main_button62.Font = new Font(__main_button62.Font.Name,7,__main_button62.Font.Style);
 			__main_button62.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button62);
+			__main_form7.Controls.Add(__main_button62);
 			htControls.Add("__main_button62",__main_button62);
 			__main_button61 = new CEnhancedButton(this);
 			__main_button61.name = "__main_button61";
@@ -1783,7 +1783,7 @@ namespace Dbasic
 			__main_button61.Visible = true;
 			__main_button61.Font = new Font(__main_button61.Font.Name,7,__main_button61.Font.Style);
 			__main_button61.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button61);
+			__main_form7.Controls.Add(__main_button61);
 			htControls.Add("__main_button61",__main_button61);
 			__main_button60 = new CEnhancedButton(this);
 			__main_button60.name = "__main_button60";
@@ -1798,7 +1798,7 @@ namespace Dbasic
 			__main_button60.Visible = true;
 			__main_button60.Font = new Font(__main_button60.Font.Name,7,__main_button60.Font.Style);
 			__main_button60.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button60);
+			__main_form7.Controls.Add(__main_button60);
 			htControls.Add("__main_button60",__main_button60);
 			__main_button59 = new CEnhancedButton(this);
 			__main_button59.name = "__main_button59";
@@ -1813,7 +1813,7 @@ namespace Dbasic
 			__main_button59.Visible = true;
 			__main_button59.Font = new Font(__main_button59.Font.Name,7,__main_button59.Font.Style);
 			__main_button59.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button59);
+			__main_form7.Controls.Add(__main_button59);
 			htControls.Add("__main_button59",__main_button59);
 			__main_button58 = new CEnhancedButton(this);
 			__main_button58.name = "__main_button58";
@@ -1828,7 +1828,7 @@ namespace Dbasic
 			__main_button58.Visible = true;
 			__main_button58.Font = new Font(__main_button58.Font.Name,7,__main_button58.Font.Style);
 			__main_button58.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button58);
+			__main_form7.Controls.Add(__main_button58);
 			htControls.Add("__main_button58",__main_button58);
 			__main_button57 = new CEnhancedButton(this);
 			__main_button57.name = "__main_button57";
@@ -1843,7 +1843,7 @@ namespace Dbasic
 			__main_button57.Visible = true;
 			__main_button57.Font = new Font(__main_button57.Font.Name,7,__main_button57.Font.Style);
 			__main_button57.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button57);
+			__main_form7.Controls.Add(__main_button57);
 			htControls.Add("__main_button57",__main_button57);
 			__main_button56 = new CEnhancedButton(this);
 			__main_button56.name = "__main_button56";
@@ -1858,7 +1858,7 @@ namespace Dbasic
 			__main_button56.Visible = true;
 			__main_button56.Font = new Font(__main_button56.Font.Name,7,__main_button56.Font.Style);
 			__main_button56.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button56);
+			__main_form7.Controls.Add(__main_button56);
 			htControls.Add("__main_button56",__main_button56);
 			__main_button55 = new CEnhancedButton(this);
 			__main_button55.name = "__main_button55";
@@ -1873,7 +1873,7 @@ namespace Dbasic
 			__main_button55.Visible = true;
 			__main_button55.Font = new Font(__main_button55.Font.Name,7,__main_button55.Font.Style);
 			__main_button55.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button55);
+			__main_form7.Controls.Add(__main_button55);
 			htControls.Add("__main_button55",__main_button55);
 			__main_button54 = new CEnhancedButton(this);
 			__main_button54.name = "__main_button54";
@@ -1888,7 +1888,7 @@ namespace Dbasic
 			__main_button54.Visible = true;
 			__main_button54.Font = new Font(__main_button54.Font.Name,7,__main_button54.Font.Style);
 			__main_button54.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button54);
+			__main_form7.Controls.Add(__main_button54);
 			htControls.Add("__main_button54",__main_button54);
 			__main_button53 = new CEnhancedButton(this);
 			__main_button53.name = "__main_button53";
@@ -1903,7 +1903,7 @@ namespace Dbasic
 			__main_button53.Visible = true;
 			__main_button53.Font = new Font(__main_button53.Font.Name,7,__main_button53.Font.Style);
 			__main_button53.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button53);
+			__main_form7.Controls.Add(__main_button53);
 			htControls.Add("__main_button53",__main_button53);
 			__main_button52 = new CEnhancedButton(this);
 			__main_button52.name = "__main_button52";
@@ -1918,7 +1918,7 @@ namespace Dbasic
 			__main_button52.Visible = true;
 			__main_button52.Font = new Font(__main_button52.Font.Name,7,__main_button52.Font.Style);
 			__main_button52.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button52);
+			__main_form7.Controls.Add(__main_button52);
 			htControls.Add("__main_button52",__main_button52);
 			__main_button51 = new CEnhancedButton(this);
 			__main_button51.name = "__main_button51";
@@ -1933,7 +1933,7 @@ namespace Dbasic
 			__main_button51.Visible = true;
 			__main_button51.Font = new Font(__main_button51.Font.Name,7,__main_button51.Font.Style);
 			__main_button51.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button51);
+			__main_form7.Controls.Add(__main_button51);
 			htControls.Add("__main_button51",__main_button51);
 			__main_button50 = new CEnhancedButton(this);
 			__main_button50.name = "__main_button50";
@@ -1948,7 +1948,7 @@ namespace Dbasic
 			__main_button50.Visible = true;
 			__main_button50.Font = new Font(__main_button50.Font.Name,7,__main_button50.Font.Style);
 			__main_button50.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button50);
+			__main_form7.Controls.Add(__main_button50);
 			htControls.Add("__main_button50",__main_button50);
 			__main_button49 = new CEnhancedButton(this);
 			__main_button49.name = "__main_button49";
@@ -1963,7 +1963,7 @@ namespace Dbasic
 			__main_button49.Visible = true;
 			__main_button49.Font = new Font(__main_button49.Font.Name,7,__main_button49.Font.Style);
 			__main_button49.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button49);
+			__main_form7.Controls.Add(__main_button49);
 			htControls.Add("__main_button49",__main_button49);
 			__main_button48 = new CEnhancedButton(this);
 			__main_button48.name = "__main_button48";
@@ -1978,7 +1978,7 @@ namespace Dbasic
 			__main_button48.Visible = true;
 			__main_button48.Font = new Font(__main_button48.Font.Name,7,__main_button48.Font.Style);
 			__main_button48.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button48);
+			__main_form7.Controls.Add(__main_button48);
 			htControls.Add("__main_button48",__main_button48);
 			__main_button47 = new CEnhancedButton(this);
 			__main_button47.name = "__main_button47";
@@ -1993,7 +1993,7 @@ namespace Dbasic
 			__main_button47.Visible = true;
 			__main_button47.Font = new Font(__main_button47.Font.Name,7,__main_button47.Font.Style);
 			__main_button47.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button47);
+			__main_form7.Controls.Add(__main_button47);
 			htControls.Add("__main_button47",__main_button47);
 			__main_button46 = new CEnhancedButton(this);
 			__main_button46.name = "__main_button46";
@@ -2008,7 +2008,7 @@ namespace Dbasic
 			__main_button46.Visible = true;
 			__main_button46.Font = new Font(__main_button46.Font.Name,7,__main_button46.Font.Style);
 			__main_button46.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button46);
+			__main_form7.Controls.Add(__main_button46);
 			htControls.Add("__main_button46",__main_button46);
 			__main_button45 = new CEnhancedButton(this);
 			__main_button45.name = "__main_button45";
@@ -2023,7 +2023,7 @@ namespace Dbasic
 			__main_button45.Visible = true;
 			__main_button45.Font = new Font(__main_button45.Font.Name,7,__main_button45.Font.Style);
 			__main_button45.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button45);
+			__main_form7.Controls.Add(__main_button45);
 			htControls.Add("__main_button45",__main_button45);
 			// The hour buttons run up to "24" as well as "00", so both ends of the day can be
 			// chosen.
@@ -2040,7 +2040,7 @@ namespace Dbasic
 			__main_button44.Visible = true;
 			__main_button44.Font = new Font(__main_button44.Font.Name,7,__main_button44.Font.Style);
 			__main_button44.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button44);
+			__main_form7.Controls.Add(__main_button44);
 			htControls.Add("__main_button44",__main_button44);
 			__main_button83 = new CEnhancedButton(this);
 			__main_button83.name = "__main_button83";
@@ -2055,7 +2055,7 @@ namespace Dbasic
 			__main_button83.Visible = true;
 			__main_button83.Font = new Font(__main_button83.Font.Name,6,__main_button83.Font.Style);
 			__main_button83.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button83);
+			__main_form7.Controls.Add(__main_button83);
 			htControls.Add("__main_button83",__main_button83);
 			__main_button38 = new CEnhancedButton(this);
 			__main_button38.name = "__main_button38";
@@ -2070,7 +2070,7 @@ namespace Dbasic
 			__main_button38.Visible = true;
 			__main_button38.Font = new Font(__main_button38.Font.Name,7,__main_button38.Font.Style);
 			__main_button38.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button38);
+			__main_form7.Controls.Add(__main_button38);
 			htControls.Add("__main_button38",__main_button38);
 			__main_button37 = new CEnhancedButton(this);
 			__main_button37.name = "__main_button37";
@@ -2085,7 +2085,7 @@ namespace Dbasic
 			__main_button37.Visible = true;
 			__main_button37.Font = new Font(__main_button37.Font.Name,7,__main_button37.Font.Style);
 			__main_button37.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button37);
+			__main_form7.Controls.Add(__main_button37);
 			htControls.Add("__main_button37",__main_button37);
 			__main_button36 = new CEnhancedButton(this);
 			__main_button36.name = "__main_button36";
@@ -2100,7 +2100,7 @@ namespace Dbasic
 			__main_button36.Visible = true;
 			__main_button36.Font = new Font(__main_button36.Font.Name,7,__main_button36.Font.Style);
 			__main_button36.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button36);
+			__main_form7.Controls.Add(__main_button36);
 			htControls.Add("__main_button36",__main_button36);
 			__main_button35 = new CEnhancedButton(this);
 			__main_button35.name = "__main_button35";
@@ -2115,7 +2115,7 @@ namespace Dbasic
 			__main_button35.Visible = true;
 			__main_button35.Font = new Font(__main_button35.Font.Name,7,__main_button35.Font.Style);
 			__main_button35.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button35);
+			__main_form7.Controls.Add(__main_button35);
 			htControls.Add("__main_button35",__main_button35);
 			__main_button34 = new CEnhancedButton(this);
 			__main_button34.name = "__main_button34";
@@ -2130,7 +2130,7 @@ namespace Dbasic
 			__main_button34.Visible = true;
 			__main_button34.Font = new Font(__main_button34.Font.Name,7,__main_button34.Font.Style);
 			__main_button34.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button34);
+			__main_form7.Controls.Add(__main_button34);
 			htControls.Add("__main_button34",__main_button34);
 			__main_button33 = new CEnhancedButton(this);
 			__main_button33.name = "__main_button33";
@@ -2145,7 +2145,7 @@ namespace Dbasic
 			__main_button33.Visible = true;
 			__main_button33.Font = new Font(__main_button33.Font.Name,7,__main_button33.Font.Style);
 			__main_button33.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button33);
+			__main_form7.Controls.Add(__main_button33);
 			htControls.Add("__main_button33",__main_button33);
 			__main_button32 = new CEnhancedButton(this);
 			__main_button32.name = "__main_button32";
@@ -2160,7 +2160,7 @@ namespace Dbasic
 			__main_button32.Visible = true;
 			__main_button32.Font = new Font(__main_button32.Font.Name,7,__main_button32.Font.Style);
 			__main_button32.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button32);
+			__main_form7.Controls.Add(__main_button32);
 			htControls.Add("__main_button32",__main_button32);
 			__main_button31 = new CEnhancedButton(this);
 			__main_button31.name = "__main_button31";
@@ -2175,7 +2175,7 @@ namespace Dbasic
 			__main_button31.Visible = true;
 			__main_button31.Font = new Font(__main_button31.Font.Name,7,__main_button31.Font.Style);
 			__main_button31.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button31);
+			__main_form7.Controls.Add(__main_button31);
 			htControls.Add("__main_button31",__main_button31);
 			__main_button30 = new CEnhancedButton(this);
 			__main_button30.name = "__main_button30";
@@ -2190,7 +2190,7 @@ namespace Dbasic
 			__main_button30.Visible = true;
 			__main_button30.Font = new Font(__main_button30.Font.Name,7,__main_button30.Font.Style);
 			__main_button30.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button30);
+			__main_form7.Controls.Add(__main_button30);
 			htControls.Add("__main_button30",__main_button30);
 			__main_button29 = new CEnhancedButton(this);
 			__main_button29.name = "__main_button29";
@@ -2205,7 +2205,7 @@ namespace Dbasic
 			__main_button29.Visible = true;
 			__main_button29.Font = new Font(__main_button29.Font.Name,7,__main_button29.Font.Style);
 			__main_button29.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button29);
+			__main_form7.Controls.Add(__main_button29);
 			htControls.Add("__main_button29",__main_button29);
 			__main_button28 = new CEnhancedButton(this);
 			__main_button28.name = "__main_button28";
@@ -2220,7 +2220,7 @@ namespace Dbasic
 			__main_button28.Visible = true;
 			__main_button28.Font = new Font(__main_button28.Font.Name,7,__main_button28.Font.Style);
 			__main_button28.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button28);
+			__main_form7.Controls.Add(__main_button28);
 			htControls.Add("__main_button28",__main_button28);
 			__main_button27 = new CEnhancedButton(this);
 			__main_button27.name = "__main_button27";
@@ -2235,7 +2235,7 @@ namespace Dbasic
 			__main_button27.Visible = true;
 			__main_button27.Font = new Font(__main_button27.Font.Name,7,__main_button27.Font.Style);
 			__main_button27.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button27);
+			__main_form7.Controls.Add(__main_button27);
 			htControls.Add("__main_button27",__main_button27);
 			__main_button26 = new CEnhancedButton(this);
 			__main_button26.name = "__main_button26";
@@ -2250,7 +2250,7 @@ namespace Dbasic
 			__main_button26.Visible = true;
 			__main_button26.Font = new Font(__main_button26.Font.Name,7,__main_button26.Font.Style);
 			__main_button26.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button26);
+			__main_form7.Controls.Add(__main_button26);
 			htControls.Add("__main_button26",__main_button26);
 			__main_button25 = new CEnhancedButton(this);
 			__main_button25.name = "__main_button25";
@@ -2265,7 +2265,7 @@ namespace Dbasic
 			__main_button25.Visible = true;
 			__main_button25.Font = new Font(__main_button25.Font.Name,7,__main_button25.Font.Style);
 			__main_button25.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button25);
+			__main_form7.Controls.Add(__main_button25);
 			htControls.Add("__main_button25",__main_button25);
 			__main_button24 = new CEnhancedButton(this);
 			__main_button24.name = "__main_button24";
@@ -2280,7 +2280,7 @@ namespace Dbasic
 			__main_button24.Visible = true;
 			__main_button24.Font = new Font(__main_button24.Font.Name,7,__main_button24.Font.Style);
 			__main_button24.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button24);
+			__main_form7.Controls.Add(__main_button24);
 			htControls.Add("__main_button24",__main_button24);
 			__main_button23 = new CEnhancedButton(this);
 			__main_button23.name = "__main_button23";
@@ -2295,7 +2295,7 @@ namespace Dbasic
 			__main_button23.Visible = true;
 			__main_button23.Font = new Font(__main_button23.Font.Name,7,__main_button23.Font.Style);
 			__main_button23.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button23);
+			__main_form7.Controls.Add(__main_button23);
 			htControls.Add("__main_button23",__main_button23);
 			__main_button22 = new CEnhancedButton(this);
 			__main_button22.name = "__main_button22";
@@ -2310,7 +2310,7 @@ namespace Dbasic
 			__main_button22.Visible = true;
 			__main_button22.Font = new Font(__main_button22.Font.Name,7,__main_button22.Font.Style);
 			__main_button22.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button22);
+			__main_form7.Controls.Add(__main_button22);
 			htControls.Add("__main_button22",__main_button22);
 			__main_button21 = new CEnhancedButton(this);
 			__main_button21.name = "__main_button21";
@@ -2325,7 +2325,7 @@ namespace Dbasic
 			__main_button21.Visible = true;
 			__main_button21.Font = new Font(__main_button21.Font.Name,7,__main_button21.Font.Style);
 			__main_button21.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button21);
+			__main_form7.Controls.Add(__main_button21);
 			htControls.Add("__main_button21",__main_button21);
 			__main_button20 = new CEnhancedButton(this);
 			__main_button20.name = "__main_button20";
@@ -2340,7 +2340,7 @@ namespace Dbasic
 			__main_button20.Visible = true;
 			__main_button20.Font = new Font(__main_button20.Font.Name,7,__main_button20.Font.Style);
 			__main_button20.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button20);
+			__main_form7.Controls.Add(__main_button20);
 			htControls.Add("__main_button20",__main_button20);
 			__main_button19 = new CEnhancedButton(this);
 			__main_button19.name = "__main_button19";
@@ -2355,7 +2355,7 @@ namespace Dbasic
 			__main_button19.Visible = true;
 			__main_button19.Font = new Font(__main_button19.Font.Name,7,__main_button19.Font.Style);
 			__main_button19.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button19);
+			__main_form7.Controls.Add(__main_button19);
 			htControls.Add("__main_button19",__main_button19);
 			__main_button18 = new CEnhancedButton(this);
 			__main_button18.name = "__main_button18";
@@ -2370,7 +2370,7 @@ namespace Dbasic
 			__main_button18.Visible = true;
 			__main_button18.Font = new Font(__main_button18.Font.Name,7,__main_button18.Font.Style);
 			__main_button18.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button18);
+			__main_form7.Controls.Add(__main_button18);
 			htControls.Add("__main_button18",__main_button18);
 			__main_button17 = new CEnhancedButton(this);
 			__main_button17.name = "__main_button17";
@@ -2385,7 +2385,7 @@ namespace Dbasic
 			__main_button17.Visible = true;
 			__main_button17.Font = new Font(__main_button17.Font.Name,7,__main_button17.Font.Style);
 			__main_button17.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button17);
+			__main_form7.Controls.Add(__main_button17);
 			htControls.Add("__main_button17",__main_button17);
 			__main_button16 = new CEnhancedButton(this);
 			__main_button16.name = "__main_button16";
@@ -2400,7 +2400,7 @@ namespace Dbasic
 			__main_button16.Visible = true;
 			__main_button16.Font = new Font(__main_button16.Font.Name,7,__main_button16.Font.Style);
 			__main_button16.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button16);
+			__main_form7.Controls.Add(__main_button16);
 			htControls.Add("__main_button16",__main_button16);
 			__main_button15 = new CEnhancedButton(this);
 			__main_button15.name = "__main_button15";
@@ -2415,7 +2415,7 @@ namespace Dbasic
 			__main_button15.Visible = true;
 			__main_button15.Font = new Font(__main_button15.Font.Name,7,__main_button15.Font.Style);
 			__main_button15.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button15);
+			__main_form7.Controls.Add(__main_button15);
 			htControls.Add("__main_button15",__main_button15);
 			__main_button14 = new CEnhancedButton(this);
 			__main_button14.name = "__main_button14";
@@ -2430,7 +2430,7 @@ namespace Dbasic
 			__main_button14.Visible = true;
 			__main_button14.Font = new Font(__main_button14.Font.Name,7,__main_button14.Font.Style);
 			__main_button14.AddEvents();
-			__main_form7.Controls.Add((Control)__main_button14);
+			__main_form7.Controls.Add(__main_button14);
 			htControls.Add("__main_button14",__main_button14);
 			__main_menu34 = new CEnhancedMenu(this);
 			__main_menu34.name = "__main_menu34";
@@ -2470,7 +2470,7 @@ namespace Dbasic
 			// makes this line fail during startup.
 			__main_image2.MyBitmap = this.Other.GetBitmapFromResource("b4p.icon.jpg");
 			__main_image2.AddEvents();
-			__main_form3.Controls.Add((Control)__main_image2);
+			__main_form3.Controls.Add(__main_image2);
 			htControls.Add("__main_image2",__main_image2);
 			__main_label35 = new CEnhancedLabel(this);
 			__main_label35.name = "__main_label35";
@@ -2485,7 +2485,7 @@ namespace Dbasic
 			__main_label35.Visible = true;
 			__main_label35.Transparent = false;
 			__main_label35.Font = new Font(__main_label35.Font.Name,10,__main_label35.Font.Style);
-			__main_form3.Controls.Add((Control)__main_label35);
+			__main_form3.Controls.Add(__main_label35);
 			htControls.Add("__main_label35",__main_label35);
 			__main_label34 = new CEnhancedLabel(this);
 			__main_label34.name = "__main_label34";
@@ -2500,7 +2500,7 @@ namespace Dbasic
 			__main_label34.Visible = true;
 			__main_label34.Transparent = false;
 			__main_label34.Font = new Font(__main_label34.Font.Name,10,__main_label34.Font.Style);
-			__main_form3.Controls.Add((Control)__main_label34);
+			__main_form3.Controls.Add(__main_label34);
 			htControls.Add("__main_label34",__main_label34);
 			__main_label32 = new CEnhancedLabel(this);
 			__main_label32.name = "__main_label32";
@@ -2515,7 +2515,7 @@ namespace Dbasic
 			__main_label32.Visible = true;
 			__main_label32.Transparent = false;
 			__main_label32.Font = new Font(__main_label32.Font.Name,10,__main_label32.Font.Style);
-			__main_form3.Controls.Add((Control)__main_label32);
+			__main_form3.Controls.Add(__main_label32);
 			htControls.Add("__main_label32",__main_label32);
 			__main_label31 = new CEnhancedLabel(this);
 			__main_label31.name = "__main_label31";
@@ -2530,7 +2530,7 @@ namespace Dbasic
 			__main_label31.Visible = true;
 			__main_label31.Transparent = false;
 			__main_label31.Font = new Font(__main_label31.Font.Name,10,__main_label31.Font.Style);
-			__main_form3.Controls.Add((Control)__main_label31);
+			__main_form3.Controls.Add(__main_label31);
 			htControls.Add("__main_label31",__main_label31);
 			__main_label20 = new CEnhancedLabel(this);
 			__main_label20.name = "__main_label20";
@@ -2545,7 +2545,7 @@ namespace Dbasic
 			__main_label20.Visible = true;
 			__main_label20.Transparent = false;
 			__main_label20.Font = new Font(__main_label20.Font.Name,10,__main_label20.Font.Style);
-			__main_form3.Controls.Add((Control)__main_label20);
+			__main_form3.Controls.Add(__main_label20);
 			htControls.Add("__main_label20",__main_label20);
 			__main_label19 = new CEnhancedLabel(this);
 			__main_label19.name = "__main_label19";
@@ -2560,7 +2560,7 @@ namespace Dbasic
 			__main_label19.Visible = true;
 			__main_label19.Transparent = false;
 			__main_label19.Font = new Font(__main_label19.Font.Name,12,__main_label19.Font.Style);
-			__main_form3.Controls.Add((Control)__main_label19);
+			__main_form3.Controls.Add(__main_label19);
 			htControls.Add("__main_label19",__main_label19);
 			__main_menu12 = new CEnhancedMenu(this);
 			__main_menu12.name = "__main_menu12";

@@ -379,35 +379,35 @@ namespace Dbasic {
 
 			try {
 				__main_form1.show();
-				((Dbasic.EnhancedControls.CEnhancedTable)__main_table2).AddCol(typeof(System.String), "Datum", (int)(90 * fixX), false);
-				((Dbasic.EnhancedControls.CEnhancedTable)__main_table2).AddCol(typeof(System.String), "Den", (int)(60 * fixX), false);
-				((Dbasic.EnhancedControls.CEnhancedTable)__main_table2).AddCol(typeof(System.String), "Od", (int)(50 * fixX), false);
-				((Dbasic.EnhancedControls.CEnhancedTable)__main_table2).AddCol(typeof(System.String), "Do", (int)(50 * fixX), false);
-				((Dbasic.EnhancedControls.CEnhancedTable)__main_table2).AddCol(typeof(System.String), "Pauza", (int)(50 * fixX), false);
-				((Dbasic.EnhancedControls.CEnhancedTable)__main_table2).AddCol(typeof(System.String), "Název", (int)(70 * fixX), false);
-				((Dbasic.EnhancedControls.CEnhancedTable)__main_table2).AddCol(typeof(System.String), "Popis", (int)(120 * fixX), false);
-				((Dbasic.EnhancedControls.CEnhancedTable)__main_table2).AddCol(typeof(System.String), "Celkem", (int)(50 * fixX), false);
-				((Dbasic.EnhancedControls.CEnhancedTable)__main_table2).AddCol(typeof(System.String), "Přesčas", (int)(60 * fixX), false);
-				((Dbasic.EnhancedControls.CEnhancedTable)__main_table2).AddCol(typeof(System.String), "Diety", (int)(60 * fixX), false);
-				((Dbasic.EnhancedControls.CEnhancedTable)__main_table2).AddCol(typeof(System.String), "Noční", (int)(50 * fixX), false);
-				((Dbasic.EnhancedControls.CEnhancedTable)__main_table2).AddCol(typeof(System.String), "A", (int)(50 * fixX), false);
-				((Dbasic.EnhancedControls.CEnhancedTable)__main_table4).AddCol(typeof(System.String), "Seznam", (int)(170 * fixX), false);
-				((Dbasic.EnhancedControls.CEnhancedTable)__main_table4).ColumnHeadersVisible = System.Boolean.Parse("true".ToLower(cul));
-				((Dbasic.EnhancedControls.CEnhancedTable)__main_table2).HeaderBackColor = Color.FromArgb(173, 129, 130);
-				((Dbasic.EnhancedControls.CEnhancedTable)__main_table4).ColumnHeadersVisible = System.Boolean.Parse("false".ToLower(cul));
-				((Dbasic.EnhancedControls.CEnhancedTable)__main_table4).dataTable.Clear();
-				((Dbasic.EnhancedControls.CEnhancedTable)__main_table4).dataTable.AcceptChanges();
+				__main_table2.AddCol(typeof(System.String), "Datum", (int)(90 * fixX), false);
+				__main_table2.AddCol(typeof(System.String), "Den", (int)(60 * fixX), false);
+				__main_table2.AddCol(typeof(System.String), "Od", (int)(50 * fixX), false);
+				__main_table2.AddCol(typeof(System.String), "Do", (int)(50 * fixX), false);
+				__main_table2.AddCol(typeof(System.String), "Pauza", (int)(50 * fixX), false);
+				__main_table2.AddCol(typeof(System.String), "Název", (int)(70 * fixX), false);
+				__main_table2.AddCol(typeof(System.String), "Popis", (int)(120 * fixX), false);
+				__main_table2.AddCol(typeof(System.String), "Celkem", (int)(50 * fixX), false);
+				__main_table2.AddCol(typeof(System.String), "Přesčas", (int)(60 * fixX), false);
+				__main_table2.AddCol(typeof(System.String), "Diety", (int)(60 * fixX), false);
+				__main_table2.AddCol(typeof(System.String), "Noční", (int)(50 * fixX), false);
+				__main_table2.AddCol(typeof(System.String), "A", (int)(50 * fixX), false);
+				__main_table4.AddCol(typeof(System.String), "Seznam", (int)(170 * fixX), false);
+				__main_table4.ColumnHeadersVisible = System.Boolean.Parse("true".ToLower(cul));
+				__main_table2.HeaderBackColor = Color.FromArgb(173, 129, 130);
+				__main_table4.ColumnHeadersVisible = System.Boolean.Parse("false".ToLower(cul));
+				__main_table4.dataTable.Clear();
+				__main_table4.dataTable.AcceptChanges();
 				// A file shorter than 5 bytes is treated as holding no list, so LoadCSV is skipped
 				// and var__main_nic is set to "0". FileInfo.Length throws if Seznam.csv is
 				// missing; the catch below then reports the error through ShowError.
 				if (new FileInfo(Path.Combine(b4pdir, "Seznam.csv")).Length < 5) {
 					var__main_nic = "0";
 				} else {
-					((Dbasic.EnhancedControls.CEnhancedTable)__main_table4).LoadCSV("Seznam.csv", ";".ToCharArray()[0], System.Boolean.Parse("false".ToLower(cul)), System.Boolean.Parse("false".ToLower(cul)));
+					__main_table4.LoadCSV("Seznam.csv", ";".ToCharArray()[0], System.Boolean.Parse("false".ToLower(cul)), System.Boolean.Parse("false".ToLower(cul)));
 				}
 				// r holds the last row index, count minus 1. An empty table gives "-1", so the
 				// loop below never runs. With 3 rows, r is "2" and rows 0, 1 and 2 are copied.
-				var__main_r = (((Dbasic.EnhancedControls.CEnhancedTable)__main_table4).dataTable.DefaultView.Count-1).ToString(cul);
+				var__main_r = (__main_table4.dataTable.DefaultView.Count-1).ToString(cul);
 				ret = "0";
 				value1 = (var__main_r == "") ? 0 : double.Parse(var__main_r, cul);
 				value2 = (ret == "") ? 0 : double.Parse(ret, cul);
@@ -416,13 +416,13 @@ namespace Dbasic {
 				while (value2 <= value1) {
 					// The row index comes from ret, with an empty ret read as row 0. The cell text
 					// is added to combobox14 in table order.
-					var__main_seznam = (string)((Dbasic.EnhancedControls.CEnhancedTable)__main_table4).GetCell("Seznam", (ret == "") ? 0 : int.Parse(ret, cul),true);
-					((Dbasic.EnhancedControls.CEnhancedCombo)__main_combobox14).Items.Add((object)var__main_seznam);
+					var__main_seznam = (string)__main_table4.GetCell("Seznam", (ret == "") ? 0 : int.Parse(ret, cul),true);
+					__main_combobox14.Items.Add(var__main_seznam);
 					value2 = value2 + 1;
 					ret = value2.ToString(cul);
 				}
 				((del0)htSubs["_" + Dbasic.Other.FixRuntimeControlName("Nazev_Souboru", "main").ToLower(cul)])();
-				((System.Windows.Forms.Control)__main_combobox14).Text =  var__main_soubor;
+				__main_combobox14.Text =  var__main_soubor;
 				ret = "";
 				} catch (Exception e) {ShowError (e, "_main_app_start");ret = "";}
 			return ret;
@@ -434,7 +434,7 @@ namespace Dbasic {
 		string __main_textbox1_gotfocus() {
 			try {
 			inputPanel.Enabled = System.Boolean.Parse("true".ToLower(cul));
-			((System.Windows.Forms.Control)__main_textbox1).Text = "";
+			__main_textbox1.Text = "";
 			return "";
 			} catch (Exception e) {ShowError (e, "_main_textbox1_gotfocus");return "";}
 		}
@@ -446,8 +446,8 @@ namespace Dbasic {
 		string __main_textbox1_lostfocus() {
 			try {
 			inputPanel.Enabled = System.Boolean.Parse("false".ToLower(cul));
-			if (((System.Windows.Forms.Control)__main_textbox1).Text == "") {
-				((System.Windows.Forms.Control)__main_textbox1).Text = "Popis";
+			if (__main_textbox1.Text == "") {
+				__main_textbox1.Text = "Popis";
 			}
 			return "";
 			} catch (Exception e) {ShowError (e, "_main_textbox1_lostfocus");return "";}
@@ -458,7 +458,7 @@ namespace Dbasic {
 		string __main_textbox3_gotfocus() {
 			try {
 			inputPanel.Enabled = System.Boolean.Parse("true".ToLower(cul));
-			((System.Windows.Forms.Control)__main_textbox3).Text = "";
+			__main_textbox3.Text = "";
 			return "";
 			} catch (Exception e) {ShowError (e, "_main_textbox3_gotfocus");return "";}
 		}
@@ -470,8 +470,8 @@ namespace Dbasic {
 		string __main_textbox3_lostfocus() {
 			try {
 			inputPanel.Enabled = System.Boolean.Parse("false".ToLower(cul));
-			if (((System.Windows.Forms.Control)__main_textbox3).Text == "") {
-				((System.Windows.Forms.Control)__main_textbox3).Text = "Název";
+			if (__main_textbox3.Text == "") {
+				__main_textbox3.Text = "Název";
 			}
 			return "";
 			} catch (Exception e) {ShowError (e, "_main_textbox3_lostfocus");return "";}
