@@ -17,11 +17,11 @@ private string __main_click_click()
 // Nacte_Hodin loads the daily quota into var__main_nastavenia before it is used below.
 try {
 ((del0)htSubs["_" + Dbasic.Other.FixRuntimeControlName("Nacte_Hodin", "main").ToLower(cul)])();
-// HH gives a 24-hour clock. After the replacements the format is still "HH:mm".
-timeFormat = "HH:mm".Replace("M","m").Replace("S","s").Replace("T", "t");
+// HH gives a 24-hour clock.
+timeFormat = "HH:mm";
 // Only the night flag changes how the span is measured. The day branch below expects the end time
 // to be no earlier than the start time.
-if (__main_checkbox10.Checked.ToString(cul).ToLower(cul) == "true") {
+if (__main_checkbox10.Checked) {
 var__main_cas1 = this.Other.DateTimeParse(__main_button41.Text, timeFormat).ToString(cul);
 // pocatecni cas az do konce dne
 var__main_dvacetctyri = this.Other.DateTimeParse("23:59", timeFormat).ToString(cul);
@@ -58,7 +58,7 @@ __main_label17.Text = var__main_celkhod;
 // checkbox4 unchecked means an ordinary working day, measured against the daily quota. When it is
 // checked (holiday, vacation, weekend, day off), every worked hour counts as overtime (see the
 // else branch).
-if (__main_checkbox4.Checked.ToString(cul).ToLower(cul) == "false") {
+if (!__main_checkbox4.Checked) {
 var__main_celkhod5 = this.Other.DateTimeParse(var__main_celkhod, timeFormat).ToString(cul);
 var__main_hodin5 = this.Other.DateTimeParse(var__main_nastavenia, timeFormat).ToString(cul);
 if (ParseNumber(var__main_celkhod5) < ParseNumber(var__main_hodin5)) {
@@ -133,23 +133,23 @@ __main_textbox3.Text = var__main_tnazev;
 __main_textbox1.Text = var__main_tpopis;
 // For an ordinary day the off-day flag is cleared and hidden, so overtime is measured against the
 // quota.
-__main_checkbox4.Checked = bool.Parse(("false").ToLower(cul));
-__main_checkbox4.Visible = bool.Parse(("false").ToLower(cul));
-__main_checkbox10.Visible = bool.Parse(("true").ToLower(cul));
-__main_button100.Visible = bool.Parse(("true").ToLower(cul));
-__main_calendar1.Enabled = bool.Parse(("true").ToLower(cul));
-__main_button41.Visible = bool.Parse(("true").ToLower(cul));
-__main_button69.Visible = bool.Parse(("true").ToLower(cul));
-__main_label67.Visible = bool.Parse(("true").ToLower(cul));
-__main_combobox13.Visible = bool.Parse(("true").ToLower(cul));
-__main_button104.Visible = bool.Parse(("true").ToLower(cul));
-__main_button105.Visible = bool.Parse(("true").ToLower(cul));
-__main_button106.Visible = bool.Parse(("true").ToLower(cul));
-__main_button103.Visible = bool.Parse(("true").ToLower(cul));
-__main_label6.Visible = bool.Parse(("true").ToLower(cul));
-__main_label7.Visible = bool.Parse(("true").ToLower(cul));
-__main_label8.Visible = bool.Parse(("true").ToLower(cul));
-__main_label53.Visible = bool.Parse(("true").ToLower(cul));
+__main_checkbox4.Checked = false;
+__main_checkbox4.Visible = false;
+__main_checkbox10.Visible = true;
+__main_button100.Visible = true;
+__main_calendar1.Enabled = true;
+__main_button41.Visible = true;
+__main_button69.Visible = true;
+__main_label67.Visible = true;
+__main_combobox13.Visible = true;
+__main_button104.Visible = true;
+__main_button105.Visible = true;
+__main_button106.Visible = true;
+__main_button103.Visible = true;
+__main_label6.Visible = true;
+__main_label7.Visible = true;
+__main_label8.Visible = true;
+__main_label53.Visible = true;
 ((del0)htSubs["_" + Dbasic.Other.FixRuntimeControlName("Click_Click", "main").ToLower(cul)])();
 return "";
 }
@@ -169,23 +169,23 @@ __main_calendar1.Focus();
 ((del0)htSubs["_" + Dbasic.Other.FixRuntimeControlName("Vynulovani_Hodnot", "main").ToLower(cul)])();
 __main_textbox3.Text = "Svátek";
 __main_textbox1.Text = "Svátek";
-__main_checkbox4.Checked = bool.Parse(("true").ToLower(cul));
-__main_checkbox4.Visible = bool.Parse(("false").ToLower(cul));
-__main_checkbox10.Visible = bool.Parse(("false").ToLower(cul));
-__main_button100.Visible = bool.Parse(("false").ToLower(cul));
-__main_calendar1.Enabled = bool.Parse(("true").ToLower(cul));
-__main_button41.Visible = bool.Parse(("true").ToLower(cul));
-__main_button69.Visible = bool.Parse(("true").ToLower(cul));
-__main_label67.Visible = bool.Parse(("true").ToLower(cul));
-__main_combobox13.Visible = bool.Parse(("true").ToLower(cul));
-__main_button104.Visible = bool.Parse(("true").ToLower(cul));
-__main_button105.Visible = bool.Parse(("true").ToLower(cul));
-__main_button106.Visible = bool.Parse(("true").ToLower(cul));
-__main_button103.Visible = bool.Parse(("true").ToLower(cul));
-__main_label6.Visible = bool.Parse(("true").ToLower(cul));
-__main_label7.Visible = bool.Parse(("true").ToLower(cul));
-__main_label8.Visible = bool.Parse(("true").ToLower(cul));
-__main_label53.Visible = bool.Parse(("true").ToLower(cul));
+__main_checkbox4.Checked = true;
+__main_checkbox4.Visible = false;
+__main_checkbox10.Visible = false;
+__main_button100.Visible = false;
+__main_calendar1.Enabled = true;
+__main_button41.Visible = true;
+__main_button69.Visible = true;
+__main_label67.Visible = true;
+__main_combobox13.Visible = true;
+__main_button104.Visible = true;
+__main_button105.Visible = true;
+__main_button106.Visible = true;
+__main_button103.Visible = true;
+__main_label6.Visible = true;
+__main_label7.Visible = true;
+__main_label8.Visible = true;
+__main_label53.Visible = true;
 ((del0)htSubs["_" + Dbasic.Other.FixRuntimeControlName("Click_Click", "main").ToLower(cul)])();
 return "";
 }
@@ -205,23 +205,23 @@ __main_calendar1.Focus();
 ((del0)htSubs["_" + Dbasic.Other.FixRuntimeControlName("Vynulovani_Hodnot", "main").ToLower(cul)])();
 __main_textbox3.Text = "Dovolená";
 __main_textbox1.Text = "Dovolená";
-__main_checkbox4.Checked = bool.Parse(("true").ToLower(cul));
-__main_checkbox4.Visible = bool.Parse(("false").ToLower(cul));
-__main_checkbox10.Visible = bool.Parse(("false").ToLower(cul));
-__main_button100.Visible = bool.Parse(("false").ToLower(cul));
-__main_button41.Visible = bool.Parse(("false").ToLower(cul));
-__main_button69.Visible = bool.Parse(("false").ToLower(cul));
-__main_calendar1.Enabled = bool.Parse(("true").ToLower(cul));
-__main_label67.Visible = bool.Parse(("false").ToLower(cul));
-__main_button104.Visible = bool.Parse(("false").ToLower(cul));
-__main_button105.Visible = bool.Parse(("false").ToLower(cul));
-__main_button106.Visible = bool.Parse(("false").ToLower(cul));
-__main_button103.Visible = bool.Parse(("false").ToLower(cul));
-__main_combobox13.Visible = bool.Parse(("false").ToLower(cul));
-__main_label6.Visible = bool.Parse(("false").ToLower(cul));
-__main_label7.Visible = bool.Parse(("false").ToLower(cul));
-__main_label8.Visible = bool.Parse(("false").ToLower(cul));
-__main_label53.Visible = bool.Parse(("false").ToLower(cul));
+__main_checkbox4.Checked = true;
+__main_checkbox4.Visible = false;
+__main_checkbox10.Visible = false;
+__main_button100.Visible = false;
+__main_button41.Visible = false;
+__main_button69.Visible = false;
+__main_calendar1.Enabled = true;
+__main_label67.Visible = false;
+__main_button104.Visible = false;
+__main_button105.Visible = false;
+__main_button106.Visible = false;
+__main_button103.Visible = false;
+__main_combobox13.Visible = false;
+__main_label6.Visible = false;
+__main_label7.Visible = false;
+__main_label8.Visible = false;
+__main_label53.Visible = false;
 ((del0)htSubs["_" + Dbasic.Other.FixRuntimeControlName("Click_Click", "main").ToLower(cul)])();
 ((del0)htSubs["_" + Dbasic.Other.FixRuntimeControlName("Nacte_Hodin", "main").ToLower(cul)])();
 ((del0)htSubs["_" + Dbasic.Other.FixRuntimeControlName("Nazev_Souboru", "main").ToLower(cul)])();
@@ -267,23 +267,23 @@ __main_calendar1.Focus();
 __main_textbox3.Text = "Víkend";
 __main_textbox1.Text = "Víkend";
 
-__main_checkbox4.Checked = bool.Parse(("true").ToLower(cul));
-__main_checkbox4.Visible = bool.Parse(("false").ToLower(cul));
-__main_button100.Visible = bool.Parse(("false").ToLower(cul));
-__main_calendar1.Enabled = bool.Parse(("true").ToLower(cul));
+__main_checkbox4.Checked = true;
+__main_checkbox4.Visible = false;
+__main_button100.Visible = false;
+__main_calendar1.Enabled = true;
 
-__main_button41.Visible = bool.Parse(("true").ToLower(cul));
-__main_button69.Visible = bool.Parse(("true").ToLower(cul));
-__main_label67.Visible = bool.Parse(("true").ToLower(cul));
-__main_combobox13.Visible = bool.Parse(("true").ToLower(cul));
-__main_button104.Visible = bool.Parse(("true").ToLower(cul));
-__main_button105.Visible = bool.Parse(("true").ToLower(cul));
-__main_button106.Visible = bool.Parse(("true").ToLower(cul));
-__main_button103.Visible = bool.Parse(("true").ToLower(cul));
-__main_label6.Visible = bool.Parse(("true").ToLower(cul));
-__main_label7.Visible = bool.Parse(("true").ToLower(cul));
-__main_label8.Visible = bool.Parse(("true").ToLower(cul));
-__main_label53.Visible = bool.Parse(("true").ToLower(cul));
+__main_button41.Visible = true;
+__main_button69.Visible = true;
+__main_label67.Visible = true;
+__main_combobox13.Visible = true;
+__main_button104.Visible = true;
+__main_button105.Visible = true;
+__main_button106.Visible = true;
+__main_button103.Visible = true;
+__main_label6.Visible = true;
+__main_label7.Visible = true;
+__main_label8.Visible = true;
+__main_label53.Visible = true;
 ((del0)htSubs["_" + Dbasic.Other.FixRuntimeControlName("Click_Click", "main").ToLower(cul)])();
 return "";
 }
@@ -304,23 +304,23 @@ __main_calendar1.Focus();
 __main_textbox3.Text = "NV";
 __main_textbox1.Text = "Náhradní volno";
 
-__main_checkbox4.Checked = bool.Parse(("true").ToLower(cul));
-__main_checkbox4.Visible = bool.Parse(("false").ToLower(cul));
-__main_checkbox10.Visible = bool.Parse(("false").ToLower(cul));
-__main_button100.Visible = bool.Parse(("false").ToLower(cul));
-__main_button41.Visible = bool.Parse(("false").ToLower(cul));
-__main_button69.Visible = bool.Parse(("false").ToLower(cul));
-__main_label67.Visible = bool.Parse(("false").ToLower(cul));
-__main_combobox13.Visible = bool.Parse(("false").ToLower(cul));
-__main_button104.Visible = bool.Parse(("false").ToLower(cul));
-__main_button105.Visible = bool.Parse(("false").ToLower(cul));
-__main_button106.Visible = bool.Parse(("false").ToLower(cul));
-__main_button103.Visible = bool.Parse(("false").ToLower(cul));
-__main_label6.Visible = bool.Parse(("false").ToLower(cul));
-__main_label7.Visible = bool.Parse(("false").ToLower(cul));
-__main_label8.Visible = bool.Parse(("false").ToLower(cul));
-__main_label53.Visible = bool.Parse(("false").ToLower(cul));
-__main_calendar1.Enabled = bool.Parse(("true").ToLower(cul));
+__main_checkbox4.Checked = true;
+__main_checkbox4.Visible = false;
+__main_checkbox10.Visible = false;
+__main_button100.Visible = false;
+__main_button41.Visible = false;
+__main_button69.Visible = false;
+__main_label67.Visible = false;
+__main_combobox13.Visible = false;
+__main_button104.Visible = false;
+__main_button105.Visible = false;
+__main_button106.Visible = false;
+__main_button103.Visible = false;
+__main_label6.Visible = false;
+__main_label7.Visible = false;
+__main_label8.Visible = false;
+__main_label53.Visible = false;
+__main_calendar1.Enabled = true;
 
 ((del0)htSubs["_" + Dbasic.Other.FixRuntimeControlName("Nacte_Hodin", "main").ToLower(cul)])();
 // A day off is recorded as 00:00 worked and minus the full daily quota as overtime. For example, a
@@ -370,8 +370,8 @@ private string __main_menu10_click()
 {
 try {
 //'data do tabulky
-dateFormat = "dd/mm/yyyy".ToLower(cul).Replace("m", "M");
-var__main_kalendar = new DateTime(__main_calendar1.Value.Ticks).ToString(dateFormat, cul);
+dateFormat = "dd/MM/yyyy";
+var__main_kalendar = __main_calendar1.Value.ToString(dateFormat, cul);
 var__main_prestavka = __main_label67.Text;
 var__main_zakazka = __main_textbox3.Text;
 var__main_popis = __main_textbox1.Text;
@@ -381,14 +381,14 @@ var__main_pres = __main_label18.Text;
 var__main_diety = __main_combobox13.Text;
 
 // The A column stores ANO when the day carries the off-day flag from checkbox4.
-if (__main_checkbox4.Checked.ToString(cul).ToLower(cul) == "false") {
+if (!__main_checkbox4.Checked) {
 var__main_priznak = "NE";
 }
 else {
 var__main_priznak = "ANO";
 }
 // The Noční column stores ANO for the night-shift flag from checkbox10.
-if (__main_checkbox10.Checked.ToString(cul).ToLower(cul) == "true") {
+if (__main_checkbox10.Checked) {
 var__main_priznak2 = "ANO";
 }
 else {
@@ -397,7 +397,7 @@ var__main_priznak2 = "NE";
 var__main_d = this.Other.DateTimeParse(var__main_kalendar, dateFormat).ToString(cul);
 // The day name comes from the culture in cul. The comparisons below match only English names. If
 // no name matches, var__main_preklad keeps its previous value.
-dateFormat = "dddd".ToLower(cul).Replace("m", "M");
+dateFormat = "dddd";
 var__main_den = new DateTime((long)ParseNumber(var__main_d)).ToString(dateFormat, cul);
 if (LCompareEqual(var__main_den, "Monday")) {
 var__main_preklad = "pondělí";
@@ -441,7 +441,7 @@ __main_table2.SetCell("Diety", (int)ParseNumber(var__main_vyber), var__main_diet
 __main_table2.SetCell("Noční", (int)ParseNumber(var__main_vyber), var__main_priznak2);
 __main_table2.SetCell("A", (int)ParseNumber(var__main_vyber), var__main_priznak);
 ((del0)htSubs["_" + Dbasic.Other.FixRuntimeControlName("Nazev_Souboru", "main").ToLower(cul)])();
-__main_table2.SaveCSV(var__main_soubor, ";"[0], bool.Parse(("false").ToLower(cul)));
+__main_table2.SaveCSV(var__main_soubor, ';', false);
 // Clearing the flag makes the next save append again instead of overwriting the selected row.
 var__main_volba = "";
 }

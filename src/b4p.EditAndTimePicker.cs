@@ -69,35 +69,34 @@ namespace Dbasic
 				// state.
 				if (LCompareEqual(var__main_priznak, "ANO"))
 				{
-					__main_checkbox4.Checked = bool.Parse("true".ToLower(cul));
+					__main_checkbox4.Checked = true;
 				}
 				else
 				{
-					__main_checkbox4.Checked = bool.Parse("false".ToLower(cul));
+					__main_checkbox4.Checked = false;
 				}
 				if (LCompareEqual(var__main_priznak2, "ANO"))
 				{
-					__main_checkbox10.Checked = bool.Parse("true".ToLower(cul));
+					__main_checkbox10.Checked = true;
 				}
 				else
 				{
-					__main_checkbox10.Checked = bool.Parse("false".ToLower(cul));
+					__main_checkbox10.Checked = false;
 				}
 
-				__main_checkbox4.Visible = bool.Parse("true".ToLower(cul));
-				__main_button100.Visible = bool.Parse("true".ToLower(cul));
-				__main_calendar1.Enabled = bool.Parse("true".ToLower(cul));
-				__main_button41.Visible = bool.Parse("true".ToLower(cul));
-				__main_button69.Visible = bool.Parse("true".ToLower(cul));
-				__main_label67.Visible = bool.Parse("true".ToLower(cul));
-				__main_combobox13.Visible = bool.Parse("true".ToLower(cul));
-				__main_label6.Visible = bool.Parse("true".ToLower(cul));
-				__main_label7.Visible = bool.Parse("true".ToLower(cul));
-				__main_label8.Visible = bool.Parse("true".ToLower(cul));
-				__main_label53.Visible = bool.Parse("true".ToLower(cul));
-				// "dd/mm/yyyy" becomes "dd/MM/yyyy". Months need a capital M because a lowercase m
-				// means minutes in .NET patterns, so the "Datum" cell must be day first.
-				dateFormat = "dd/mm/yyyy".ToLower(cul).Replace("m", "M");
+				__main_checkbox4.Visible = true;
+				__main_button100.Visible = true;
+				__main_calendar1.Enabled = true;
+				__main_button41.Visible = true;
+				__main_button69.Visible = true;
+				__main_label67.Visible = true;
+				__main_combobox13.Visible = true;
+				__main_label6.Visible = true;
+				__main_label7.Visible = true;
+				__main_label8.Visible = true;
+				__main_label53.Visible = true;
+				// The "Datum" cell is day first, as menu10 writes it.
+				dateFormat = "dd/MM/yyyy";
 				// Parsing happens after the fields are filled, so a bad date leaves the text
 				// fields loaded but the calendar unchanged, and the error is reported by the
 				// catch.
@@ -1367,8 +1366,8 @@ namespace Dbasic
 				__main_textbox7.Text = "00";
 				__main_textbox8.Text = "00";
 				__main_textbox9.Text = "00";
-				__main_checkbox10.Checked = bool.Parse("false".ToLower(cul));
-				__main_checkbox10.Visible = bool.Parse("true".ToLower(cul));
+				__main_checkbox10.Checked = false;
+				__main_checkbox10.Visible = true;
 				var__main_odhod = "00";
 				var__main_odmin = "00";
 				var__main_dohod = "00";
@@ -1400,26 +1399,26 @@ namespace Dbasic
 				// Nacte_Popis
 				__main_nacte_popis();
 				// Calendar1.Enabled = 0
-				__main_calendar1.Enabled = bool.Parse("false".ToLower(cul));
+				__main_calendar1.Enabled = false;
 				// TextBox3.Text = tnazev
 				__main_textbox3.Text = var__main_tnazev;
 				// TextBox1.Text = tpopis
 				__main_textbox1.Text = var__main_tpopis;
-				__main_checkbox4.Visible = bool.Parse("false".ToLower(cul));
+				__main_checkbox4.Visible = false;
 				// The hidden checkbox4 is still ticked, so a new entry carries that flag even
 				// though the user cannot see it.
-				__main_checkbox4.Checked = bool.Parse("true".ToLower(cul));
+				__main_checkbox4.Checked = true;
 				// The night-shift box was made visible by the reset just above and is hidden again
 				// here, so this line must stay after the reset call.
-				__main_checkbox10.Visible = bool.Parse("false".ToLower(cul));
-				__main_button41.Visible = bool.Parse("true".ToLower(cul));
-				__main_button69.Visible = bool.Parse("true".ToLower(cul));
-				__main_label67.Visible = bool.Parse("true".ToLower(cul));
-				__main_combobox13.Visible = bool.Parse("true".ToLower(cul));
-				__main_label6.Visible = bool.Parse("true".ToLower(cul));
-				__main_label7.Visible = bool.Parse("true".ToLower(cul));
-				__main_label8.Visible = bool.Parse("true".ToLower(cul));
-				__main_label53.Visible = bool.Parse("true".ToLower(cul));
+				__main_checkbox10.Visible = false;
+				__main_button41.Visible = true;
+				__main_button69.Visible = true;
+				__main_label67.Visible = true;
+				__main_combobox13.Visible = true;
+				__main_label6.Visible = true;
+				__main_label7.Visible = true;
+				__main_label8.Visible = true;
+				__main_label53.Visible = true;
 				// Called last, after the reset, so it works on the zeroed times and the loaded
 				// name and description.
 				__main_click_click();

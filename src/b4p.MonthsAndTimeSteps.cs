@@ -20,7 +20,7 @@ __main_table2.dataTable.DefaultView[(int)(Decimal.Parse(var__main_vyber == "" ? 
 // it.
 __main_table2.dataTable.AcceptChanges();
 ((del0)htSubs["_" + Other.FixRuntimeControlName("Nazev_Souboru","main").ToLower(cul)]).Invoke();
-__main_table2.SaveCSV(var__main_soubor, ';', Boolean.Parse("false".ToLower(cul)));
+__main_table2.SaveCSV(var__main_soubor, ';', false);
 ((del0)htSubs["_" + Other.FixRuntimeControlName("Data_Tabulka","main").ToLower(cul)]).Invoke();
 // Zeroed before Pocet_Hodin1 and Pocet_Hodin2 run; every handler that refreshes label36 and
 // label37 resets the same seven values first.
@@ -101,7 +101,7 @@ if ((new System.IO.FileInfo(System.IO.Path.Combine(b4pdir, "Seznam.csv"))).Lengt
 var__main_nic = "0";
 }
 else {
- __main_table4.LoadCSV("Seznam.csv", ';', Boolean.Parse("false".ToLower(cul)), Boolean.Parse("false".ToLower(cul)));
+ __main_table4.LoadCSV("Seznam.csv", ';', false, false);
 }
 return "";
 }
@@ -151,7 +151,7 @@ var__main_rok = __main_combobox10.Text;
 var__main_nazev = var__main_mesic + var__main_rok + ".csv";
 ((del0)htSubs["_" + Other.FixRuntimeControlName("Nacte_Hodin","main").ToLower(cul)]).Invoke();
 // An existing month file is left as it is; otherwise an empty one is created with append off.
-if ((System.IO.File.Exists(System.IO.Path.Combine(b4pdir, var__main_nazev))).ToString().ToLower(cul) == "true") {
+if (System.IO.File.Exists(System.IO.Path.Combine(b4pdir, var__main_nazev))) {
 var__main_nic = "0";
 }
 else {
@@ -182,7 +182,7 @@ if ((new System.IO.FileInfo(System.IO.Path.Combine(b4pdir, "Seznam.csv"))).Lengt
 var__main_nic = "0";
 }
 else {
- __main_table4.LoadCSV("Seznam.csv", ';', Boolean.Parse("false".ToLower(cul)), Boolean.Parse("false".ToLower(cul)));
+ __main_table4.LoadCSV("Seznam.csv", ';', false, false);
 }
 __main_combobox14.Items.Clear();
 // r is the last row index; with no rows it is -1 and the loop adds nothing.

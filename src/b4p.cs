@@ -392,9 +392,9 @@ namespace Dbasic {
 				__main_table2.AddCol(typeof(System.String), "Noční", (int)(50 * fixX), false);
 				__main_table2.AddCol(typeof(System.String), "A", (int)(50 * fixX), false);
 				__main_table4.AddCol(typeof(System.String), "Seznam", (int)(170 * fixX), false);
-				__main_table4.ColumnHeadersVisible = System.Boolean.Parse("true".ToLower(cul));
+				__main_table4.ColumnHeadersVisible = true;
 				__main_table2.HeaderBackColor = Color.FromArgb(173, 129, 130);
-				__main_table4.ColumnHeadersVisible = System.Boolean.Parse("false".ToLower(cul));
+				__main_table4.ColumnHeadersVisible = false;
 				__main_table4.dataTable.Clear();
 				__main_table4.dataTable.AcceptChanges();
 				// A file shorter than 5 bytes is treated as holding no list, so LoadCSV is skipped
@@ -403,7 +403,7 @@ namespace Dbasic {
 				if (new FileInfo(Path.Combine(b4pdir, "Seznam.csv")).Length < 5) {
 					var__main_nic = "0";
 				} else {
-					__main_table4.LoadCSV("Seznam.csv", ";".ToCharArray()[0], System.Boolean.Parse("false".ToLower(cul)), System.Boolean.Parse("false".ToLower(cul)));
+					__main_table4.LoadCSV("Seznam.csv", ';', false, false);
 				}
 				// r holds the last row index, count minus 1. An empty table gives "-1", so the
 				// loop below never runs. With 3 rows, r is "2" and rows 0, 1 and 2 are copied.
@@ -433,7 +433,7 @@ namespace Dbasic {
 		/// </summary>
 		string __main_textbox1_gotfocus() {
 			try {
-			inputPanel.Enabled = System.Boolean.Parse("true".ToLower(cul));
+			inputPanel.Enabled = true;
 			__main_textbox1.Text = "";
 			return "";
 			} catch (Exception e) {ShowError (e, "_main_textbox1_gotfocus");return "";}
@@ -445,7 +445,7 @@ namespace Dbasic {
 		/// </summary>
 		string __main_textbox1_lostfocus() {
 			try {
-			inputPanel.Enabled = System.Boolean.Parse("false".ToLower(cul));
+			inputPanel.Enabled = false;
 			if (__main_textbox1.Text == "") {
 				__main_textbox1.Text = "Popis";
 			}
@@ -457,7 +457,7 @@ namespace Dbasic {
 		/// </summary>
 		string __main_textbox3_gotfocus() {
 			try {
-			inputPanel.Enabled = System.Boolean.Parse("true".ToLower(cul));
+			inputPanel.Enabled = true;
 			__main_textbox3.Text = "";
 			return "";
 			} catch (Exception e) {ShowError (e, "_main_textbox3_gotfocus");return "";}
@@ -469,7 +469,7 @@ namespace Dbasic {
 		/// </summary>
 		string __main_textbox3_lostfocus() {
 			try {
-			inputPanel.Enabled = System.Boolean.Parse("false".ToLower(cul));
+			inputPanel.Enabled = false;
 			if (__main_textbox3.Text == "") {
 				__main_textbox3.Text = "Název";
 			}
