@@ -142,8 +142,8 @@ catch(Exception e) {ShowError(e, "_main_combobox14_selectionchanged");
 
 private string __main_button102_click() {
 string var___main_c = "";
-decimal var___main_d = 0;
-decimal var___main_e = 0;
+decimal lastRow = 0;
+decimal row = 0;
 try {
 var__main_mesic = __main_combobox9.Text;
 var__main_rok = __main_combobox10.Text;
@@ -188,13 +188,13 @@ __main_combobox14.Items.Clear();
 // r is the last row index; with no rows it is -1 and the loop adds nothing.
 var__main_r = (__main_table4.dataTable.DefaultView.Count - 1M).ToString(cul);
 var___main_c = "0";
-var___main_d = Decimal.Parse(var__main_r == "" ? "0" : var__main_r, cul);
-var___main_e = Decimal.Parse(var___main_c == "" ? "0" : var___main_c, cul);
-while (var___main_e <= var___main_d) {
+lastRow = Decimal.Parse(var__main_r == "" ? "0" : var__main_r, cul);
+row = Decimal.Parse(var___main_c == "" ? "0" : var___main_c, cul);
+while (row <= lastRow) {
 var__main_seznam = (string)__main_table4.GetCell("Seznam", (int)(Decimal.Parse(var___main_c == "" ? "0" : var___main_c, cul)), true);
 __main_combobox14.Items.Add(var__main_seznam);
-var___main_e = var___main_e + 1;
-var___main_c = var___main_e.ToString(cul);
+row = row + 1;
+var___main_c = row.ToString(cul);
 }
 var__main_value6 = "0";
 var__main_value4 = "0";

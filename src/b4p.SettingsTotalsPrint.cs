@@ -187,9 +187,9 @@ namespace Dbasic
 				{
 					var_vah = "0";
 				}
-				double varToI9 = var__main_r == "" ? 0 : double.Parse(var__main_r,cul);
-				double varToI10 = var_vah == "" ? 0 : double.Parse(var_vah,cul);
-				while (varToI10 <= varToI9)
+				double lastRow = var__main_r == "" ? 0 : double.Parse(var__main_r,cul);
+				double row = var_vah == "" ? 0 : double.Parse(var_vah,cul);
+				while (row <= lastRow)
 				{
 					{
 						var_cas1 = (string)__main_table2.GetCell("Celkem", (int)(var_vah == "" ? 0 : double.Parse(var_vah,cul)), true);
@@ -212,9 +212,8 @@ namespace Dbasic
 					{
 						var__main_value6 = ((var_cas2 == "" ? 0 : double.Parse(var_cas2,cul)) + (var__main_value6 == "" ? 0 : double.Parse(var__main_value6,cul))).ToString(cul);
 					}
-					double varToI0 = var_vah == "" ? 0 : double.Parse(var_vah,cul);
-					varToI10 = varToI0 + 1;
-					var_vah = varToI10.ToString(cul);
+					row = row + 1;
+					var_vah = row.ToString(cul);
 				}
 				// Whole hours are carried out of the minute sum. For example, 135 minutes gives
 				// value7 = 2 and value6 = 15. value7 is changed only in this branch, so it keeps
@@ -279,9 +278,9 @@ namespace Dbasic
 				{
 					var_vah = "0";
 				}
-				double varInt12 = var__main_r == "" ? 0 : double.Parse(var__main_r,cul);
-				double varInt13 = var_vah == "" ? 0 : double.Parse(var_vah,cul);
-				while (varInt13 <= varInt12)
+				double lastRow = var__main_r == "" ? 0 : double.Parse(var__main_r,cul);
+				double plusHoursRow = var_vah == "" ? 0 : double.Parse(var_vah,cul);
+				while (plusHoursRow <= lastRow)
 				{
 					{
 						var_ph1 = (string)__main_table2.GetCell("Přesčas", (int)(var_vah == "" ? 0 : double.Parse(var_vah,cul)), true);
@@ -302,16 +301,14 @@ namespace Dbasic
 							var__main_value4a = ((var_ph2 == "" ? 0 : double.Parse(var_ph2,cul)) + (var__main_value4a == "" ? 0 : double.Parse(var__main_value4a,cul))).ToString(cul);
 						}
 					}
-					double varInt7 = var_vah == "" ? 0 : double.Parse(var_vah,cul);
-					varInt13 = varInt7 + 1;
-					var_vah = varInt13.ToString(cul);
+					plusHoursRow = plusHoursRow + 1;
+					var_vah = plusHoursRow.ToString(cul);
 				}
 				{
 					var_vah = "0";
 				}
-				double varInt8 = var__main_r == "" ? 0 : double.Parse(var__main_r,cul);
-				double varInt9 = var_vah == "" ? 0 : double.Parse(var_vah,cul);
-				while (varInt9 <= varInt8)
+				double minusHoursRow = var_vah == "" ? 0 : double.Parse(var_vah,cul);
+				while (minusHoursRow <= lastRow)
 				{
 					{
 						var_dov1 = (string)__main_table2.GetCell("Přesčas", (int)(var_vah == "" ? 0 : double.Parse(var_vah,cul)), true);
@@ -333,16 +330,14 @@ namespace Dbasic
 							var__main_value6a = ((var_dov2 == "" ? 0 : double.Parse(var_dov2,cul)) + (var__main_value6a == "" ? 0 : double.Parse(var__main_value6a,cul))).ToString(cul);
 						}
 					}
-					double varInt15 = var_vah == "" ? 0 : double.Parse(var_vah,cul);
-					varInt9 = varInt15 + 1;
-					var_vah = varInt9.ToString(cul);
+					minusHoursRow = minusHoursRow + 1;
+					var_vah = minusHoursRow.ToString(cul);
 				}
 				{
 					var_vah = "0";
 				}
-				double varInt4 = var__main_r == "" ? 0 : double.Parse(var__main_r,cul);
-				double varInt5 = var_vah == "" ? 0 : double.Parse(var_vah,cul);
-				while (varInt5 <= varInt4)
+				double plusMinutesRow = var_vah == "" ? 0 : double.Parse(var_vah,cul);
+				while (plusMinutesRow <= lastRow)
 				{
 					{
 						var_mh1 = (string)__main_table2.GetCell("Přesčas", (int)(var_vah == "" ? 0 : double.Parse(var_vah,cul)), true);
@@ -362,16 +357,14 @@ namespace Dbasic
 							var__main_value8a = ((var_mh2 == "" ? 0 : double.Parse(var_mh2,cul)) + (var__main_value8a == "" ? 0 : double.Parse(var__main_value8a,cul))).ToString(cul);
 						}
 					}
-					double varInt14 = var_vah == "" ? 0 : double.Parse(var_vah,cul);
-					varInt5 = varInt14 + 1;
-					var_vah = varInt5.ToString(cul);
+					plusMinutesRow = plusMinutesRow + 1;
+					var_vah = plusMinutesRow.ToString(cul);
 				}
 				{
 					var_vah = "0";
 				}
-				double varInt10 = var__main_r == "" ? 0 : double.Parse(var__main_r,cul);
-				double varInt11 = var_vah == "" ? 0 : double.Parse(var_vah,cul);
-				while (varInt11 <= varInt10)
+				double minusMinutesRow = var_vah == "" ? 0 : double.Parse(var_vah,cul);
+				while (minusMinutesRow <= lastRow)
 				{
 					{
 						var_phnoc1 = (string)__main_table2.GetCell("Přesčas", (int)(var_vah == "" ? 0 : double.Parse(var_vah,cul)), true);
@@ -393,9 +386,8 @@ namespace Dbasic
 							var__main_value10a = ((var_phnoc2 == "" ? 0 : double.Parse(var_phnoc2,cul)) + (var__main_value10a == "" ? 0 : double.Parse(var__main_value10a,cul))).ToString(cul);
 						}
 					}
-					double varInt6 = var_vah == "" ? 0 : double.Parse(var_vah,cul);
-					varInt11 = varInt6 + 1;
-					var_vah = varInt11.ToString(cul);
+					minusMinutesRow = minusMinutesRow + 1;
+					var_vah = minusMinutesRow.ToString(cul);
 				}
 				{
 					// Hours are turned into minutes before netting. Minute sums stay as they are.
@@ -612,9 +604,9 @@ namespace Dbasic
 				{
 					var_vah = "0";
 				}
-				double varFix58 = var__main_r == "" ? 0 : double.Parse(var__main_r,cul);
-				double varFix57 = var_vah == "" ? 0 : double.Parse(var_vah,cul);
-				while (varFix57 <= varFix58)
+				double lastRow = var__main_r == "" ? 0 : double.Parse(var__main_r,cul);
+				double row = var_vah == "" ? 0 : double.Parse(var_vah,cul);
+				while (row <= lastRow)
 				{
 					{
 						var__main_datum = (string)__main_table2.GetCell("Datum", (int)(var_vah == "" ? 0 : double.Parse(var_vah,cul)), true);
@@ -652,9 +644,8 @@ namespace Dbasic
 					((System.IO.StreamWriter)htStreams["_main_c2"]).WriteLine("<tr>");
 					((System.IO.StreamWriter)htStreams["_main_c2"]).WriteLine("<td>" + var__main_datum + "&nbsp; &nbsp;</td> <td>" + var__main_den + "&nbsp; &nbsp;</td> <td>" + var__main_od + "&nbsp; &nbsp;</td> <td>" + var__main_do + "&nbsp; &nbsp;</td> <td>" + var__main_pauza + "&nbsp; &nbsp;</td> <td>" + var__main_nazev + "&nbsp; &nbsp;</td> <td>" + var__main_popis + "&nbsp; &nbsp;</td> <td>" + var__main_celkem + "&nbsp; &nbsp;</td> <td>" + var__main_presc + "&nbsp; &nbsp;</td> <td>" + var__main_diety + "&nbsp; &nbsp;</td> <td>" + var__main_noc + "&nbsp; &nbsp;</td>");
 					((System.IO.StreamWriter)htStreams["_main_c2"]).WriteLine("</tr>");
-					double varFix14 = var_vah == "" ? 0 : double.Parse(var_vah,cul);
-					varFix57 = varFix14 + 1;
-					var_vah = varFix57.ToString(cul);
+					row = row + 1;
+					var_vah = row.ToString(cul);
 				}
 				((System.IO.StreamWriter)htStreams["_main_c2"]).WriteLine("<tr>");
 				((System.IO.StreamWriter)htStreams["_main_c2"]).WriteLine("<td> <b>CELKEM:</b> </td> <td> </td> <td> </td> <td> </td> <td> </td> <td> </td> <td> </td> <td><b> " + var__main_value1 + "</b>&nbsp; &nbsp; </td> <td><b> " + var__main_value2 + "</b>&nbsp; &nbsp; </td> <td> </td>");

@@ -374,8 +374,8 @@ namespace Dbasic {
 		/// </summary>
 		string __main_app_start() {
 			string ret = "";
-			double value1;
-			double value2;
+			double lastRow;
+			double row;
 
 			try {
 				__main_form1.show();
@@ -409,17 +409,17 @@ namespace Dbasic {
 				// loop below never runs. With 3 rows, r is "2" and rows 0, 1 and 2 are copied.
 				var__main_r = (__main_table4.dataTable.DefaultView.Count-1).ToString(cul);
 				ret = "0";
-				value1 = (var__main_r == "") ? 0 : double.Parse(var__main_r, cul);
-				value2 = (ret == "") ? 0 : double.Parse(ret, cul);
+				lastRow = (var__main_r == "") ? 0 : double.Parse(var__main_r, cul);
+				row = (ret == "") ? 0 : double.Parse(ret, cul);
 				// ret is used as the row counter, kept as a string and re-parsed on each pass. It
 				// must be reset to "" before returning, because the method's return value is ret.
-				while (value2 <= value1) {
+				while (row <= lastRow) {
 					// The row index comes from ret, with an empty ret read as row 0. The cell text
 					// is added to combobox14 in table order.
 					var__main_seznam = (string)__main_table4.GetCell("Seznam", (ret == "") ? 0 : int.Parse(ret, cul),true);
 					__main_combobox14.Items.Add(var__main_seznam);
-					value2 = value2 + 1;
-					ret = value2.ToString(cul);
+					row = row + 1;
+					ret = row.ToString(cul);
 				}
 				((del0)htSubs["_" + Dbasic.Other.FixRuntimeControlName("Nazev_Souboru", "main").ToLower(cul)])();
 				__main_combobox14.Text =  var__main_soubor;
