@@ -153,9 +153,9 @@ __main_label53.Visible = true;
 ((del0)htSubs["_" + Dbasic.Other.FixRuntimeControlName("Click_Click", "main").ToLower(cul)])();
 return "";
 }
-catch (Exception exception7)
+catch (Exception exception)
 {
-ShowError(exception7, "_main_menu9_click");
+ShowError(exception, "_main_menu9_click");
 return "";
 }
 }
@@ -189,9 +189,9 @@ __main_label53.Visible = true;
 ((del0)htSubs["_" + Dbasic.Other.FixRuntimeControlName("Click_Click", "main").ToLower(cul)])();
 return "";
 }
-catch (Exception exception8)
+catch (Exception exception)
 {
-ShowError(exception8, "_main_menu30_click");
+ShowError(exception, "_main_menu30_click");
 return "";
 }
 }
@@ -250,9 +250,9 @@ System.GC.Collect();
 }
 return "";
 }
-catch (Exception exception9)
+catch (Exception exception)
 {
-ShowError(exception9, "_main_menu31_click");
+ShowError(exception, "_main_menu31_click");
 return "";
 }
 }
@@ -287,9 +287,9 @@ __main_label53.Visible = true;
 ((del0)htSubs["_" + Dbasic.Other.FixRuntimeControlName("Click_Click", "main").ToLower(cul)])();
 return "";
 }
-catch (Exception exception10)
+catch (Exception exception)
 {
-ShowError(exception10, "_main_menu33_click");
+ShowError(exception, "_main_menu33_click");
 return "";
 }
 }
@@ -334,9 +334,9 @@ __main_label18.Text = "-" + var__main_prescas;
 __main_label17.Text = var__main_celkhod;
 return "";
 }
-catch (Exception exception11)
+catch (Exception exception)
 {
-ShowError(exception11, "_main_menu42_click");
+ShowError(exception, "_main_menu42_click");
 return "";
 }
 }
@@ -359,9 +359,9 @@ __main_textbox11.Text = var__main_tnazev;
 __main_textbox12.Text = var__main_tpopis;
 return "";
 }
-catch (Exception exception12)
+catch (Exception exception)
 {
-ShowError(exception12, "_main_menu8_click");
+ShowError(exception, "_main_menu8_click");
 return "";
 }
 }
@@ -477,9 +477,9 @@ __main_label37.Text = var__main_value2;
 __main_form2.close();
 return "";
 }
-catch (Exception exception13)
+catch (Exception exception)
 {
-ShowError(exception13, "_main_menu10_click");
+ShowError(exception, "_main_menu10_click");
 return "";
 }
 }
@@ -492,9 +492,9 @@ __main_form2.close();
 var__main_volba = "";
 return "";
 }
-catch (Exception exception14)
+catch (Exception exception)
 {
-ShowError(exception14, "_main_menu11_click");
+ShowError(exception, "_main_menu11_click");
 return "";
 }
 }
@@ -505,9 +505,9 @@ try {
 __main_form3.close();
 return "";
 }
-catch (Exception exception15)
+catch (Exception exception)
 {
-ShowError(exception15, "_main_menu12_click");
+ShowError(exception, "_main_menu12_click");
 return "";
 }
 }

@@ -43,8 +43,8 @@ catch(Exception e) {ShowError(e, "_main_menu39_click");
 }
 
 private string __main_menu48_click() {
-string var___main_a = "";
-string var___main_b = "";
+string var_yearStart = "";
+string var_year = "";
 try {
 __main_form9.show();
 ((del0)htSubs["_" + Other.FixRuntimeControlName("Nazev_Souboru","main").ToLower(cul)]).Invoke();
@@ -58,10 +58,10 @@ var__main_r = var__main_soubor.Length.ToString(cul);
 var__main_r = (Decimal.Parse(var__main_r == "" ? "0" : var__main_r, cul) - 4M).ToString(cul);
 var__main_mesic2 = var__main_soubor.Remove((int)(Decimal.Parse(var__main_m == "" ? "0" : var__main_m, cul)), 8);
 var__main_rok2 = var__main_soubor.Remove((int)(Decimal.Parse(var__main_r == "" ? "0" : var__main_r, cul)), 4);
-var___main_a = var__main_rok2.Length.ToString(cul);
-var___main_a = (Decimal.Parse(var___main_a == "" ? "0" : var___main_a, cul) - 4M).ToString(cul);
-var___main_b = var__main_rok2.Remove(0, (int)(Decimal.Parse(var___main_a == "" ? "0" : var___main_a, cul)));
-__main_combobox10.Text = var___main_b;
+var_yearStart = var__main_rok2.Length.ToString(cul);
+var_yearStart = (Decimal.Parse(var_yearStart == "" ? "0" : var_yearStart, cul) - 4M).ToString(cul);
+var_year = var__main_rok2.Remove(0, (int)(Decimal.Parse(var_yearStart == "" ? "0" : var_yearStart, cul)));
+__main_combobox10.Text = var_year;
 __main_combobox9.Text = var__main_mesic2;
 return "";
 }
@@ -110,7 +110,7 @@ catch(Exception e) {ShowError(e, "_main_form9_show");
 }
 }
 
-private string __main_combobox14_selectionchanged( string var__main_index,  string var__main_value) {
+private string __main_combobox14_selectionchanged( string var_index,  string var_value) {
 try {
 ((del0)htSubs["_" + Other.FixRuntimeControlName("Nazev_Souboru","main").ToLower(cul)]).Invoke();
 ((del0)htSubs["_" + Other.FixRuntimeControlName("Nacte_Hodin","main").ToLower(cul)]).Invoke();
@@ -141,7 +141,7 @@ catch(Exception e) {ShowError(e, "_main_combobox14_selectionchanged");
 }
 
 private string __main_button102_click() {
-string var___main_c = "";
+string var_row = "";
 decimal lastRow = 0;
 decimal row = 0;
 try {
@@ -187,14 +187,14 @@ else {
 __main_combobox14.Items.Clear();
 // r is the last row index; with no rows it is -1 and the loop adds nothing.
 var__main_r = (__main_table4.dataTable.DefaultView.Count - 1M).ToString(cul);
-var___main_c = "0";
+var_row = "0";
 lastRow = Decimal.Parse(var__main_r == "" ? "0" : var__main_r, cul);
-row = Decimal.Parse(var___main_c == "" ? "0" : var___main_c, cul);
+row = Decimal.Parse(var_row == "" ? "0" : var_row, cul);
 while (row <= lastRow) {
-var__main_seznam = (string)__main_table4.GetCell("Seznam", (int)(Decimal.Parse(var___main_c == "" ? "0" : var___main_c, cul)), true);
+var__main_seznam = (string)__main_table4.GetCell("Seznam", (int)(Decimal.Parse(var_row == "" ? "0" : var_row, cul)), true);
 __main_combobox14.Items.Add(var__main_seznam);
 row = row + 1;
-var___main_c = row.ToString(cul);
+var_row = row.ToString(cul);
 }
 var__main_value6 = "0";
 var__main_value4 = "0";
@@ -215,18 +215,18 @@ catch(Exception e) {ShowError(e, "_main_button102_click");
 }
 
 private string __main_button103_click() {
-string var___main_a = "";
-string var___main_b = "";
+string var_time = "";
+string var_step = "";
 try {
 // The hour and minute increases on label67 apply only while button69 does not show "00:00"; the
 // decreases have no such guard.
 if (__main_button69.Text != "00:00") {
-var___main_a = Other.DateTimeParse(__main_label67.Text, timeFormat).ToString(cul);
-var___main_b = Other.DateTimeParse("01:00", timeFormat).ToString(cul);
+var_time = Other.DateTimeParse(__main_label67.Text, timeFormat).ToString(cul);
+var_step = Other.DateTimeParse("01:00", timeFormat).ToString(cul);
 // Tick counts from both parses are added and shown in timeFormat, e.g. 07:30 plus 01:00 shows
 // 08:30.
-var___main_a = new DateTime((long)(double.Parse(var___main_a == "" ? "0" : var___main_a, cul) + double.Parse(var___main_b == "" ? "0" : var___main_b, cul))).ToString(timeFormat, cul);
-__main_label67.Text = var___main_a;
+var_time = new DateTime((long)(double.Parse(var_time == "" ? "0" : var_time, cul) + double.Parse(var_step == "" ? "0" : var_step, cul))).ToString(timeFormat, cul);
+__main_label67.Text = var_time;
 ((del0)htSubs["_" + Other.FixRuntimeControlName("Click_Click","main").ToLower(cul)]).Invoke();
 }
 return "";
@@ -237,24 +237,24 @@ catch(Exception e) {ShowError(e, "_main_button103_click");
 }
 
 private string __main_button105_click() {
-string var___main_a = "";
-string var___main_b = "";
-string var___main_c = "";
+string var_ticks = "";
+string var_time = "";
+string var_step = "";
 try {
-var___main_a = Other.DateTimeParse(__main_label67.Text, timeFormat).ToString(cul);
+var_ticks = Other.DateTimeParse(__main_label67.Text, timeFormat).ToString(cul);
 // Below one hour the display is clamped to 00:00 instead of going negative, e.g. 00:40 becomes
 // 00:00.
-if (double.Parse(var___main_a == "" ? "0" : var___main_a, cul) < Other.DateTimeParse("01:00", timeFormat)) {
+if (double.Parse(var_ticks == "" ? "0" : var_ticks, cul) < Other.DateTimeParse("01:00", timeFormat)) {
 __main_label67.Text = "00:00";
 }
 else if (__main_label67.Text == "00:00") {
 __main_label67.Text = "00:00";
 }
 else {
- var___main_b = Other.DateTimeParse(__main_label67.Text, timeFormat).ToString(cul);
-var___main_c = Other.DateTimeParse("01:00", timeFormat).ToString(cul);
-var___main_b = new DateTime((long)(double.Parse(var___main_b == "" ? "0" : var___main_b, cul) - double.Parse(var___main_c == "" ? "0" : var___main_c, cul))).ToString(timeFormat, cul);
-__main_label67.Text = var___main_b;
+ var_time = Other.DateTimeParse(__main_label67.Text, timeFormat).ToString(cul);
+var_step = Other.DateTimeParse("01:00", timeFormat).ToString(cul);
+var_time = new DateTime((long)(double.Parse(var_time == "" ? "0" : var_time, cul) - double.Parse(var_step == "" ? "0" : var_step, cul))).ToString(timeFormat, cul);
+__main_label67.Text = var_time;
 }
 ((del0)htSubs["_" + Other.FixRuntimeControlName("Click_Click","main").ToLower(cul)]).Invoke();
 return "";
@@ -265,14 +265,14 @@ catch(Exception e) {ShowError(e, "_main_button105_click");
 }
 
 private string __main_button104_click() {
-string var___main_a = "";
-string var___main_b = "";
+string var_time = "";
+string var_step = "";
 try {
 if (__main_button69.Text != "00:00") {
-var___main_a = Other.DateTimeParse(__main_label67.Text, timeFormat).ToString(cul);
-var___main_b = Other.DateTimeParse("00:01", timeFormat).ToString(cul);
-var___main_a = new DateTime((long)(double.Parse(var___main_a == "" ? "0" : var___main_a, cul) + double.Parse(var___main_b == "" ? "0" : var___main_b, cul))).ToString(timeFormat, cul);
-__main_label67.Text = var___main_a;
+var_time = Other.DateTimeParse(__main_label67.Text, timeFormat).ToString(cul);
+var_step = Other.DateTimeParse("00:01", timeFormat).ToString(cul);
+var_time = new DateTime((long)(double.Parse(var_time == "" ? "0" : var_time, cul) + double.Parse(var_step == "" ? "0" : var_step, cul))).ToString(timeFormat, cul);
+__main_label67.Text = var_time;
 ((del0)htSubs["_" + Other.FixRuntimeControlName("Click_Click","main").ToLower(cul)]).Invoke();
 }
 return "";
@@ -283,18 +283,18 @@ catch(Exception e) {ShowError(e, "_main_button104_click");
 }
 
 private string __main_button106_click() {
-string var___main_a = "";
-string var___main_b = "";
+string var_time = "";
+string var_step = "";
 try {
 // At 00:00 the minute step stops; the display never goes below it.
 if (__main_label67.Text == "00:00") {
 __main_label67.Text = "00:00";
 }
 else {
- var___main_a = Other.DateTimeParse(__main_label67.Text, timeFormat).ToString(cul);
-var___main_b = Other.DateTimeParse("00:01", timeFormat).ToString(cul);
-var___main_a = new DateTime((long)(double.Parse(var___main_a == "" ? "0" : var___main_a, cul) - double.Parse(var___main_b == "" ? "0" : var___main_b, cul))).ToString(timeFormat, cul);
-__main_label67.Text = var___main_a;
+ var_time = Other.DateTimeParse(__main_label67.Text, timeFormat).ToString(cul);
+var_step = Other.DateTimeParse("00:01", timeFormat).ToString(cul);
+var_time = new DateTime((long)(double.Parse(var_time == "" ? "0" : var_time, cul) - double.Parse(var_step == "" ? "0" : var_step, cul))).ToString(timeFormat, cul);
+__main_label67.Text = var_time;
 }
 ((del0)htSubs["_" + Other.FixRuntimeControlName("Click_Click","main").ToLower(cul)]).Invoke();
 return "";
@@ -305,14 +305,14 @@ catch(Exception e) {ShowError(e, "_main_button106_click");
 }
 
 private string __main_button107_click() {
-string var___main_a = "";
-string var___main_b = "";
+string var_time = "";
+string var_step = "";
 try {
 // The label68 steps have no guard and do not call Click_Click.
-var___main_a = Other.DateTimeParse(__main_label68.Text, timeFormat).ToString(cul);
-var___main_b = Other.DateTimeParse("01:00", timeFormat).ToString(cul);
-var___main_a = new DateTime((long)(double.Parse(var___main_a == "" ? "0" : var___main_a, cul) + double.Parse(var___main_b == "" ? "0" : var___main_b, cul))).ToString(timeFormat, cul);
-__main_label68.Text = var___main_a;
+var_time = Other.DateTimeParse(__main_label68.Text, timeFormat).ToString(cul);
+var_step = Other.DateTimeParse("01:00", timeFormat).ToString(cul);
+var_time = new DateTime((long)(double.Parse(var_time == "" ? "0" : var_time, cul) + double.Parse(var_step == "" ? "0" : var_step, cul))).ToString(timeFormat, cul);
+__main_label68.Text = var_time;
 return "";
 }
 catch(Exception e) {ShowError(e, "_main_button107_click");
@@ -321,22 +321,22 @@ catch(Exception e) {ShowError(e, "_main_button107_click");
 }
 
 private string __main_button108_click() {
-string var___main_a = "";
-string var___main_b = "";
-string var___main_c = "";
+string var_ticks = "";
+string var_time = "";
+string var_step = "";
 try {
-var___main_a = Other.DateTimeParse(__main_label68.Text, timeFormat).ToString(cul);
-if (double.Parse(var___main_a == "" ? "0" : var___main_a, cul) < Other.DateTimeParse("01:00", timeFormat)) {
+var_ticks = Other.DateTimeParse(__main_label68.Text, timeFormat).ToString(cul);
+if (double.Parse(var_ticks == "" ? "0" : var_ticks, cul) < Other.DateTimeParse("01:00", timeFormat)) {
 __main_label68.Text = "00:00";
 }
 else if (__main_label68.Text == "00:00") {
 __main_label68.Text = "00:00";
 }
 else {
- var___main_b = Other.DateTimeParse(__main_label68.Text, timeFormat).ToString(cul);
-var___main_c = Other.DateTimeParse("01:00", timeFormat).ToString(cul);
-var___main_b = new DateTime((long)(double.Parse(var___main_b == "" ? "0" : var___main_b, cul) - double.Parse(var___main_c == "" ? "0" : var___main_c, cul))).ToString(timeFormat, cul);
-__main_label68.Text = var___main_b;
+ var_time = Other.DateTimeParse(__main_label68.Text, timeFormat).ToString(cul);
+var_step = Other.DateTimeParse("01:00", timeFormat).ToString(cul);
+var_time = new DateTime((long)(double.Parse(var_time == "" ? "0" : var_time, cul) - double.Parse(var_step == "" ? "0" : var_step, cul))).ToString(timeFormat, cul);
+__main_label68.Text = var_time;
 }
 return "";
 }
@@ -346,13 +346,13 @@ catch(Exception e) {ShowError(e, "_main_button108_click");
 }
 
 private string __main_button109_click() {
-string var___main_a = "";
-string var___main_b = "";
+string var_time = "";
+string var_step = "";
 try {
-var___main_a = Other.DateTimeParse(__main_label68.Text, timeFormat).ToString(cul);
-var___main_b = Other.DateTimeParse("00:01", timeFormat).ToString(cul);
-var___main_a = new DateTime((long)(double.Parse(var___main_a == "" ? "0" : var___main_a, cul) + double.Parse(var___main_b == "" ? "0" : var___main_b, cul))).ToString(timeFormat, cul);
-__main_label68.Text = var___main_a;
+var_time = Other.DateTimeParse(__main_label68.Text, timeFormat).ToString(cul);
+var_step = Other.DateTimeParse("00:01", timeFormat).ToString(cul);
+var_time = new DateTime((long)(double.Parse(var_time == "" ? "0" : var_time, cul) + double.Parse(var_step == "" ? "0" : var_step, cul))).ToString(timeFormat, cul);
+__main_label68.Text = var_time;
 return "";
 }
 catch(Exception e) {ShowError(e, "_main_button109_click");
@@ -361,17 +361,17 @@ catch(Exception e) {ShowError(e, "_main_button109_click");
 }
 
 private string __main_button110_click() {
-string var___main_a = "";
-string var___main_b = "";
+string var_time = "";
+string var_step = "";
 try {
 if (__main_label68.Text == "00:00") {
 __main_label68.Text = "00:00";
 }
 else {
- var___main_a = Other.DateTimeParse(__main_label68.Text, timeFormat).ToString(cul);
-var___main_b = Other.DateTimeParse("00:01", timeFormat).ToString(cul);
-var___main_a = new DateTime((long)(double.Parse(var___main_a == "" ? "0" : var___main_a, cul) - double.Parse(var___main_b == "" ? "0" : var___main_b, cul))).ToString(timeFormat, cul);
-__main_label68.Text = var___main_a;
+ var_time = Other.DateTimeParse(__main_label68.Text, timeFormat).ToString(cul);
+var_step = Other.DateTimeParse("00:01", timeFormat).ToString(cul);
+var_time = new DateTime((long)(double.Parse(var_time == "" ? "0" : var_time, cul) - double.Parse(var_step == "" ? "0" : var_step, cul))).ToString(timeFormat, cul);
+__main_label68.Text = var_time;
 }
 return "";
 }

@@ -576,17 +576,17 @@ namespace Dbasic
 		private string __main_menu23_click()
 		{
 			string result = "";
-			string var__main_datum = "";
-			string var__main_den = "";
-			string var__main_od = "";
-			string var__main_do = "";
-			string var__main_pauza = "";
-			string var__main_nazev = "";
-			string var__main_popis = "";
-			string var__main_celkem = "";
-			string var__main_presc = "";
-			string var__main_diety = "";
-			string var__main_noc = "";
+			string var_datum = "";
+			string var_den = "";
+			string var_od = "";
+			string var_do = "";
+			string var_pauza = "";
+			string var_nazev = "";
+			string var_popis = "";
+			string var_celkem = "";
+			string var_presc = "";
+			string var_diety = "";
+			string var_noc = "";
 			string var_vah = "";
 			try
 			{
@@ -609,40 +609,40 @@ namespace Dbasic
 				while (row <= lastRow)
 				{
 					{
-						var__main_datum = (string)__main_table2.GetCell("Datum", (int)(var_vah == "" ? 0 : double.Parse(var_vah,cul)), true);
+						var_datum = (string)__main_table2.GetCell("Datum", (int)(var_vah == "" ? 0 : double.Parse(var_vah,cul)), true);
 					}
 					{
-						var__main_den = (string)__main_table2.GetCell("Den", (int)(var_vah == "" ? 0 : double.Parse(var_vah,cul)), true);
+						var_den = (string)__main_table2.GetCell("Den", (int)(var_vah == "" ? 0 : double.Parse(var_vah,cul)), true);
 					}
 					{
-						var__main_od = (string)__main_table2.GetCell("Od", (int)(var_vah == "" ? 0 : double.Parse(var_vah,cul)), true);
+						var_od = (string)__main_table2.GetCell("Od", (int)(var_vah == "" ? 0 : double.Parse(var_vah,cul)), true);
 					}
 					{
-						var__main_do = (string)__main_table2.GetCell("Do", (int)(var_vah == "" ? 0 : double.Parse(var_vah,cul)), true);
+						var_do = (string)__main_table2.GetCell("Do", (int)(var_vah == "" ? 0 : double.Parse(var_vah,cul)), true);
 					}
 					{
-						var__main_pauza = (string)__main_table2.GetCell("Pauza", (int)(var_vah == "" ? 0 : double.Parse(var_vah,cul)), true);
+						var_pauza = (string)__main_table2.GetCell("Pauza", (int)(var_vah == "" ? 0 : double.Parse(var_vah,cul)), true);
 					}
 					{
-						var__main_nazev = (string)__main_table2.GetCell("Název", (int)(var_vah == "" ? 0 : double.Parse(var_vah,cul)), true);
+						var_nazev = (string)__main_table2.GetCell("Název", (int)(var_vah == "" ? 0 : double.Parse(var_vah,cul)), true);
 					}
 					{
-						var__main_popis = (string)__main_table2.GetCell("Popis", (int)(var_vah == "" ? 0 : double.Parse(var_vah,cul)), true);
+						var_popis = (string)__main_table2.GetCell("Popis", (int)(var_vah == "" ? 0 : double.Parse(var_vah,cul)), true);
 					}
 					{
-						var__main_celkem = (string)__main_table2.GetCell("Celkem", (int)(var_vah == "" ? 0 : double.Parse(var_vah,cul)), true);
+						var_celkem = (string)__main_table2.GetCell("Celkem", (int)(var_vah == "" ? 0 : double.Parse(var_vah,cul)), true);
 					}
 					{
-						var__main_presc = (string)__main_table2.GetCell("Přesčas", (int)(var_vah == "" ? 0 : double.Parse(var_vah,cul)), true);
+						var_presc = (string)__main_table2.GetCell("Přesčas", (int)(var_vah == "" ? 0 : double.Parse(var_vah,cul)), true);
 					}
 					{
-						var__main_diety = (string)__main_table2.GetCell("Diety", (int)(var_vah == "" ? 0 : double.Parse(var_vah,cul)), true);
+						var_diety = (string)__main_table2.GetCell("Diety", (int)(var_vah == "" ? 0 : double.Parse(var_vah,cul)), true);
 					}
 					{
-						var__main_noc = (string)__main_table2.GetCell("Noční", (int)(var_vah == "" ? 0 : double.Parse(var_vah,cul)), true);
+						var_noc = (string)__main_table2.GetCell("Noční", (int)(var_vah == "" ? 0 : double.Parse(var_vah,cul)), true);
 					}
 					((System.IO.StreamWriter)htStreams["_main_c2"]).WriteLine("<tr>");
-					((System.IO.StreamWriter)htStreams["_main_c2"]).WriteLine("<td>" + var__main_datum + "&nbsp; &nbsp;</td> <td>" + var__main_den + "&nbsp; &nbsp;</td> <td>" + var__main_od + "&nbsp; &nbsp;</td> <td>" + var__main_do + "&nbsp; &nbsp;</td> <td>" + var__main_pauza + "&nbsp; &nbsp;</td> <td>" + var__main_nazev + "&nbsp; &nbsp;</td> <td>" + var__main_popis + "&nbsp; &nbsp;</td> <td>" + var__main_celkem + "&nbsp; &nbsp;</td> <td>" + var__main_presc + "&nbsp; &nbsp;</td> <td>" + var__main_diety + "&nbsp; &nbsp;</td> <td>" + var__main_noc + "&nbsp; &nbsp;</td>");
+					((System.IO.StreamWriter)htStreams["_main_c2"]).WriteLine("<td>" + var_datum + "&nbsp; &nbsp;</td> <td>" + var_den + "&nbsp; &nbsp;</td> <td>" + var_od + "&nbsp; &nbsp;</td> <td>" + var_do + "&nbsp; &nbsp;</td> <td>" + var_pauza + "&nbsp; &nbsp;</td> <td>" + var_nazev + "&nbsp; &nbsp;</td> <td>" + var_popis + "&nbsp; &nbsp;</td> <td>" + var_celkem + "&nbsp; &nbsp;</td> <td>" + var_presc + "&nbsp; &nbsp;</td> <td>" + var_diety + "&nbsp; &nbsp;</td> <td>" + var_noc + "&nbsp; &nbsp;</td>");
 					((System.IO.StreamWriter)htStreams["_main_c2"]).WriteLine("</tr>");
 					row = row + 1;
 					var_vah = row.ToString(cul);
