@@ -74,13 +74,13 @@ namespace Dbasic.EnhancedControls {
 			title.Bounds = new Rectangle(30, 0, 150, 24);
 			title.TextAlign = ContentAlignment.MiddleCenter;
 			Controls.AddRange(new Control[] { previous, title, next });
-			for (int i = 0; i < 7; i++) {
+			for (int i = 0; i < heads.Length; i++) {
 				heads[i] = new Label();
 				heads[i].Bounds = new Rectangle(i * 30, 24, 30, 24);
 				heads[i].TextAlign = ContentAlignment.MiddleCenter;
 				Controls.Add(heads[i]);
 			}
-			for (int i = 0; i < 42; i++) {
+			for (int i = 0; i < days.Length; i++) {
 				Button day = days[i] = new Button();
 				day.Bounds = new Rectangle(i % 7 * 30, 48 + i / 7 * 24, 30, 24);
 				day.Click += delegate {
@@ -96,10 +96,10 @@ namespace Dbasic.EnhancedControls {
 		public void Fill(DateTime date) {
 			month = new DateTime(date.Year, date.Month, 1);
 			title.Text = month.ToString("MM/yyyy");
-			for (int i = 0; i < 7; i++)
+			for (int i = 0; i < heads.Length; i++)
 				heads[i].Text = dow[i].ToString();
 			DateTime first = month.AddDays(-(((int)month.DayOfWeek - firstDay + 7) % 7));
-			for (int i = 0; i < 42; i++) {
+			for (int i = 0; i < days.Length; i++) {
 				DateTime day = first.AddDays(i);
 				days[i].Tag = day;
 				days[i].Text = day.Day.ToString();
